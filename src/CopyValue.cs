@@ -1,0 +1,17 @@
+/// <summary>
+/// Keeps this object alive across scene loads, alongside the static CurrentPlayer.
+/// </summary>
+[System.Serializable]
+public class CopyValue : UnityEngine.MonoBehaviour
+{
+	
+	public static int CurrentPlayer;
+	
+	
+	public virtual  void  Awake (){
+		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)this);
+	}
+	
+	public virtual void Main (){
+	}
+}

@@ -1,0 +1,270 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class SelectCaracter_mode : MonoBehaviour
+{
+	public string[] SelectTargetName;
+	public GUITexture[] SelectTargetIcon;
+	public GUISkin gSkin;
+	public Texture2D backdrop;
+	public Texture2D backdrop2;
+	public Texture2D backdrop_LOAD;
+	public Texture2D button_start;
+	public Texture2D button_quit;
+	public Texture2D unitKeyconfig;
+	public Texture2D[] unitNumbers;
+	public static int selectNum;
+	private bool isLoading;
+	private int CurrentSelectNum;
+	private bool[] selectFlag;
+	public static int Num;
+	
+	public SelectCaracter_mode()
+	{
+		this.selectFlag = (new bool[]
+		{
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true,
+			true
+		});
+	}
+	
+	public virtual void Start()
+	{
+		SelectCharacter.PlayerNumber = (new int[]
+		{
+			4,
+			10,
+			11,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1,
+			-1
+		});
+		this.CurrentSelectNum = 0;
+		SelectCaracter_mode.Num = 0;
+	}
+	
+	public virtual void Update()
+	{
+		StartCoroutine(Getkeycheck());
+	}
+	
+	public virtual void OnGUI()
+	{
+		if (this.gSkin)
+		{
+			GUI.skin = this.gSkin;
+		}
+		else
+		{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}
+		GUIStyle gUIStyle = new GUIStyle();
+		gUIStyle.normal.background = this.backdrop;
+		UnityRuntimeServices.Invoke(typeof(GUI), "Label", (new object[]
+		{
+			new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 280f, 240f),
+			RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", " ", CharSelectSmoothFollow.CurrentPlayer), " "), this.SelectTargetName[RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", CharSelectSmoothFollow.CurrentPlayer, 1))])
+		}), typeof(MonoBehaviour));
+		GUI.Label(new Rect((float)(Screen.width / 2 - 500), (float)20, 480f, 240f), this.unitKeyconfig);
+		GUI.Label(new Rect((float)(Screen.width / 2 - 500), (float)(Screen.height - 200), 480f, 320f), this.unitNumbers[this.CurrentSelectNum]);
+		if (this.CurrentSelectNum == 0)
+		{
+			SelectCaracter_mode.selectNum = 3;
+		}
+		else
+		{
+			if (this.CurrentSelectNum == 1)
+			{
+				SelectCaracter_mode.selectNum = 3;
+			}
+			else
+			{
+				if (this.CurrentSelectNum == 2)
+				{
+					SelectCaracter_mode.selectNum = 5;
+				}
+				else
+				{
+					if (this.CurrentSelectNum == 3)
+					{
+						SelectCaracter_mode.selectNum = 7;
+					}
+					else
+					{
+						if (this.CurrentSelectNum == 4)
+						{
+							SelectCaracter_mode.selectNum = 9;
+						}
+						else
+						{
+							if (this.CurrentSelectNum == 5)
+							{
+								SelectCaracter_mode.selectNum = 11;
+							}
+						}
+					}
+				}
+			}
+		}
+		SelectCharacter.selectPlayerNum = SelectCaracter_mode.selectNum;
+		if (this.isLoading)
+		{
+			gUIStyle.normal.background = this.backdrop_LOAD;
+			GUI.Label(new Rect((float)((Screen.width - Screen.height * 2) * 0), (float)0, (float)Screen.height * 1.33F, (float)Screen.height), string.Empty, gUIStyle);
+			GUI.Label(new Rect((float)(Screen.width / 2 - 110), (float)(Screen.height / 2 - 60), 400f, 70f), "Loading...", "mainMenuTitle");
+		}
+	}
+	
+	public virtual IEnumerator Getkeycheck()
+	{
+		bool ub = true;
+		if (Input.GetKeyDown(KeyCode.UpArrow))
+		{
+			this.CurrentSelectNum++;
+		}
+		if (Input.GetKeyDown(KeyCode.DownArrow))
+		{
+			this.CurrentSelectNum--;
+		}
+		if (this.CurrentSelectNum > 5)
+		{
+			this.CurrentSelectNum = 0;
+		}
+		else
+		{
+			if (this.CurrentSelectNum < 0)
+			{
+				this.CurrentSelectNum = 5;
+			}
+		}
+		if (Input.GetKeyDown("z"))
+		{
+			if (SelectCaracter_mode.Num < 3)
+			{
+				if (this.selectFlag[CharSelectSmoothFollow.CurrentSelect + 1] == ub)
+				{
+					SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] = CharSelectSmoothFollow.CurrentSelect + 1;
+					Debug.Log(RuntimeServices.op_Addition("character2=", CharSelectSmoothFollow.CurrentSelect));
+					if (SelectCaracter_mode.Num == 0)
+					{
+						Rect rect = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+						rect.x = -600F;
+						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect;
+						Rect rect2 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+						rect2.y = 200F;
+						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect2;
+					}
+					else
+					{
+						if (SelectCaracter_mode.Num == 1)
+						{
+							Rect rect3 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+							rect3.x = -600F;
+							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect3;
+							Rect rect4 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+							rect4.y = 100F;
+							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect4;
+						}
+						else
+						{
+							if (SelectCaracter_mode.Num == 2)
+							{
+								Rect rect5 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+								rect5.x = -600F;
+								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect5;
+								Rect rect6 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+								rect6.y = 0F;
+								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect6;
+							}
+						}
+					}
+					SelectCaracter_mode.Num++;
+					this.selectFlag[CharSelectSmoothFollow.CurrentSelect + 1] = false;
+				}
+			}
+			else
+			{
+				this.RndCharSelect();
+				this.isLoading = true;
+				Application.LoadLevel("strike_w_STAGEADV01");
+				SelectCharacter.PlayerNum = SelectCaracter_mode.selectNum;
+				UnityEngine.Object.Destroy(this);
+			}
+		}
+		else
+		{
+			if (Input.GetKeyDown("x"))
+			{
+				if (SelectCaracter_mode.Num > 0)
+				{
+					Debug.Log(RuntimeServices.op_Addition("Num=", SelectCaracter_mode.Num));
+				}
+				if (SelectCaracter_mode.Num > 2)
+				{
+					SelectCaracter_mode.Num = 2;
+				}
+				Rect rect7 = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
+				rect7.x = 3000F;
+				this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset = rect7;
+				Rect rect8 = this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset;
+				rect8.y = -300F;
+				this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset = rect8;
+				this.selectFlag[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num]] = true;
+				SelectCaracter_mode.Num--;
+				if (SelectCaracter_mode.Num < 0)
+				{
+					SelectCaracter_mode.Num = 0;
+				}
+			}
+		}
+		yield return new WaitForSeconds(200F);
+	}
+	
+	public virtual void RndCharSelect()
+	{
+		int num = 3;
+		for (; num < 10; num++)
+		{
+			int num2;
+			for (;;)
+			{
+				num2 = UnityEngine.Random.Range(1, 11);
+				if (this.selectFlag[num2])
+				{
+					break;
+				}
+			}
+			SelectCharacter.PlayerNumber[num] = num2;
+			this.selectFlag[num2] = false;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
