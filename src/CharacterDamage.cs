@@ -246,9 +246,9 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 				}
 			}
 			// Runs for every qualifying collision, whether latched or not. A handled hit holds
-			// hitFlag for at least 0.2 s, plus 1 s when explosionemit is set. A collision during
-			// that window skips the block but starts its own hitWait, which can clear the latch
-			// sooner.
+			// hitFlag for at least 1.2 s (0.2 s here and 1 s in hitWait), plus 1 s when
+			// explosionemit is set. A collision during that window skips the block but starts its
+			// own hitWait, which can clear the latch sooner.
 			this.StartCoroutine_Auto(this.hitWait());
 			// The explosion sound restarts on each collision and is stopped one frame later.
 			this.audio.clip = this.explosionSound;
@@ -259,12 +259,11 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Clears hitFlag after one frame, so the next collision runs the full reaction.
+	/// Clears hitFlag after one second, so the next collision runs the full reaction.
 	/// </summary>
 	public virtual  System.Collections.IEnumerator  hitWait (){
 		yield return null;
-		new UnityEngine.WaitForSeconds(1f)
-			;
+		yield return (object)new UnityEngine.WaitForSeconds(1f);
 		hitFlag = 0;
 	}
 	

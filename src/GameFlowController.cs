@@ -164,7 +164,7 @@ public class GameFlowController : MonoBehaviour {
 			inset.x = -2000;
 			msgtext[(int)msgnum].pixelInset = inset;
 			StartCoroutine(CameraWindowClose());
-			StartCoroutine(MovieWindowClose());
+			StartCoroutine(MovieWindowClose((int)windowNum));
 
 		//メッセージが表示終了したらタイマ再開
 		TimeLeft.timerRestart = 1;
@@ -184,12 +184,12 @@ public class GameFlowController : MonoBehaviour {
 		}
 	}
 //pixelInsetのheight値を40pxずつ減少させる→結果、上から下に下がって見える
-	public IEnumerator MovieWindowClose(){
+	public IEnumerator MovieWindowClose( int ii ){
 		int i = 160;
 		while (i >= 0) {
-			Rect inset = msgMovie[1].pixelInset;
+			Rect inset = msgMovie[ii].pixelInset;
 			inset.height = i;
-			msgMovie[1].pixelInset = inset;
+			msgMovie[ii].pixelInset = inset;
 			yield return null;
 			i-=40;
 		}

@@ -42,7 +42,7 @@ public class Lockon_script : MonoBehaviour
 
 	public virtual void Start()
 	{	
-		if(SelectCharacter.currentPlayer != null) myTrans = SelectCharacter.currentPlayer.transform;
+		if(SelectCharacter.currentPlayer != null) myTrans = ((GameObject)SelectCharacter.currentPlayer).transform;
 	}
 	
 	public virtual void Update()

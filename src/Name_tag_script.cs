@@ -67,6 +67,7 @@ public class Name_tag_script : MonoBehaviour
         this.Nametag6.enabled = false;
         this.Nametag7.enabled = false;
         this.Nametag8.enabled = false;
+        this.Nametag9.enabled = false;
         this.Nametag10.enabled = false;
         this.Nametag11.enabled = false;
         this.Nametag12.enabled = false;

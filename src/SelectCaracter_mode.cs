@@ -223,10 +223,7 @@ public class SelectCaracter_mode : MonoBehaviour
 				if (SelectCaracter_mode.Num > 0)
 				{
 					Debug.Log(RuntimeServices.op_Addition("Num=", SelectCaracter_mode.Num));
-				}
-				if (SelectCaracter_mode.Num > 2)
-				{
-					SelectCaracter_mode.Num = 2;
+					SelectCaracter_mode.Num--;
 				}
 				Rect rect7 = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
 				rect7.x = 3000F;
@@ -235,11 +232,6 @@ public class SelectCaracter_mode : MonoBehaviour
 				rect8.y = -300F;
 				this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset = rect8;
 				this.selectFlag[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num]] = true;
-				SelectCaracter_mode.Num--;
-				if (SelectCaracter_mode.Num < 0)
-				{
-					SelectCaracter_mode.Num = 0;
-				}
 			}
 		}
 		yield return new WaitForSeconds(200F);
