@@ -58,7 +58,7 @@ public sealed class Host
 	/// Runs for the given seconds of run time. Events, at seconds from now: key@T:NAME (pressed for
 	/// one frame), hold@T1-T2:NAME, type@T:TEXT (\b erases), click@T:CAPTION, hit@T:TAG:left|right
 	/// (a collision on the controlled character), enter@T:OBJECT, exit@T:OBJECT (a trigger on a
-	/// named object) and set@T:Class.field=value.
+	/// named object), set@T:Class.field=value and show@T:OBJECT (prints its state).
 	/// </summary>
 	public void Run(float seconds, params string[] events)
 	{
@@ -106,6 +106,7 @@ public sealed class Host
 			case "enter": EngineHost.Send(Named(arg), "OnTriggerEnter", null); break;
 			case "exit": EngineHost.Send(Named(arg), "OnTriggerExit", null); break;
 			case "set": Set(arg); break;
+			case "show": Show(arg); break;
 			default: throw new ArgumentException("unknown event " + kind);
 		}
 	}
@@ -122,11 +123,34 @@ public sealed class Host
 		UnityEngine.Object.Destroy(other);
 	}
 
-	/// <summary>A part of the controlled character by name, else any active object by name.</summary>
+	/// <summary>A part of the controlled character by name, else any object of the scene by name, active or not.</summary>
 	private static GameObject Named(string name)
 	{
 		Transform part = Controlled ? Controlled.transform.Find(name) : null;
-		return part ? part.gameObject : GameObject.Find(name);
+		return part ? part.gameObject : Array.Find(EngineHost.AllObjects, go => go.name == name);
+	}
+
+	/// <summary>Prints an object's state: active, pose, playing animation states, light, renderer, text.</summary>
+	private void Show(string name)
+	{
+		GameObject go = Named(name);
+		if (!go)
+		{
+			Print("show " + name + " missing");
+			return;
+		}
+		string line = "show " + go.name + (go.active ? " active" : " inactive") + " pos " + go.transform.position + " rot " + go.transform.eulerAngles;
+		if (go.animation)
+			foreach (AnimationState state in go.animation)
+				if (state.enabled)
+					line += " anim " + state.name;
+		if (go.light)
+			line += go.light.enabled ? " light on" : " light off";
+		if (go.renderer)
+			line += go.renderer.enabled ? " renderer on" : " renderer off";
+		if (go.GetComponent<TextMesh>())
+			line += " text " + go.GetComponent<TextMesh>().text;
+		Print(line);
 	}
 
 	/// <summary>Sets a script's static field, standing in for scripts that are not part of this code.</summary>

@@ -211,7 +211,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Named states; playing one makes it the weighted state of its layer.</summary>
-	public sealed class Animation : Behaviour
+	public sealed class Animation : Behaviour, System.Collections.IEnumerable
 	{
 		public WrapMode wrapMode;
 		private List<AnimationState> states = new List<AnimationState>();
@@ -227,6 +227,11 @@ namespace UnityEngine
 		public AnimationState this[string name]
 		{
 			get { return states.Find(s => s.name == name); }
+		}
+
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return states.GetEnumerator();
 		}
 
 		public void AddClip(AnimationClip clip, string newName)
