@@ -115,6 +115,11 @@ public class FlowTests
 		Assert.True(flow.FinishCamera.camera.enabled);
 		Assert.False(flow.Maincamera.camera.enabled);
 		Assert.Equal(1, MoveCamera.MoveCamera_flg);
+		Transform camera = flow.FinishCamera.transform;
+		Vector3 a = GameObject.Find("waypoint0").transform.position, b = GameObject.Find("waypoint1").transform.position;
+		Assert.InRange(Vector3.Distance(camera.position, a) + Vector3.Distance(camera.position, b) - Vector3.Distance(a, b), 0f, 0.1f);
+		Assert.InRange(Vector3.Distance(camera.position, a), 1f, Vector3.Distance(a, b) - 1f);
+		Assert.True(Vector3.Angle(camera.forward, Game.Player.transform.position - camera.position) < 1f);
 		host.Run(2);
 		Assert.True(flow.msgtext[20].OnScreen());
 		Assert.True(flow.msgMovie[0].OnScreen());
