@@ -60,12 +60,6 @@ namespace UnityEngine
 			object value;
 			return properties.TryGetValue(property, out value) ? (float)value : 0f;
 		}
-
-		public Color GetColor(string property)
-		{
-			object value;
-			return properties.TryGetValue(property, out value) ? (Color)value : Color.black;
-		}
 	}
 
 	public class Renderer : Component
@@ -292,18 +286,15 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = clip != null;
 			if (clip != null)
 				EngineHost.Print("sound " + clip.name);
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		public void PlayOneShot(AudioClip oneShot)

@@ -301,7 +301,6 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		private Quaternion localRot = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		internal override void OnCloned()
 		{
@@ -340,8 +339,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount { get { return children.Count; } }
-
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
@@ -362,7 +359,6 @@ namespace UnityEngine
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self)
 		{
@@ -425,11 +421,6 @@ namespace UnityEngine
 				t = next;
 			}
 			return t;
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
 		}
 
 		public IEnumerator GetEnumerator()
