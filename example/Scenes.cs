@@ -181,7 +181,9 @@ public static class Scenes
 		damage.lifebar = new Texture2D[] { Tex("life0"), Tex("life1"), Tex("life2"), Tex("life3"), Tex("life4") };
 		damage.SmokeEmit = Add<ParticleEmitter>(Obj("smoke", p.transform));
 		damage.mahoulight = Add<Light>(Obj("mahoulight", p.transform));
+		damage.mahoulight.enabled = false;
 		damage.shield = Obj("shield", p.transform);
+		damage.shield.active = false;
 		Add<Renderer>(damage.shield);
 		damage.deadReplacement = wreck.transform;
 		EngineHost.MakePrefab(p);

@@ -21,15 +21,17 @@ public class DamageTests
 	public void BulletHitCostsHitPointsFlashesAndShowsOnTheMeter()
 	{
 		Host host = Stage();
+		Assert.False(Damage.mahoulight.enabled);
 		host.Run(0.1f, "hit@0:EnemyBullet:left");
 		Assert.Equal(490, Damage.hitPoints);
 		Assert.True(Game.Shown(host, "log Hit from Left"));
 		Assert.Equal(1, MixingCrossfade.hitL);
 		Assert.True(GameObject.Find("effectCube_ripple").renderer.enabled);
-		Assert.True(Damage.mahoulight.enabled);
 		Assert.True(Game.Drawn("0490"));
-		host.Run(0.3f);
+		host.Run(0.2f);
 		Assert.False(GameObject.Find("effectCube_ripple").renderer.enabled);
+		Assert.True(Damage.mahoulight.enabled);
+		Assert.True(Damage.shield.active);
 		Assert.True(Game.Shown(host, "sound explosion"));
 	}
 
@@ -65,6 +67,7 @@ public class DamageTests
 		Host host = Stage();
 		Damage.hitPoints = 310;
 		host.Run(0.5f, "hit@0:EnemyBullet:left");
+		Assert.False(Damage.mahoulight.enabled);
 		Assert.False(Damage.SmokeEmit.enabled);
 		host.Run(2);
 		Damage.hitPoints = 160;
