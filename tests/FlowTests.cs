@@ -16,7 +16,10 @@ public class FlowTests
 		GameFlowController flow = Flow;
 		host.Run(30.1f);
 		Assert.True(Game.Shown(host, "on screen msgarert3"));
-		host.Run(40);
+		host.Run(39.8f);
+		Assert.False(flow.msgtext[2].OnScreen());
+		Assert.True(flow.EnemySub[0].active);
+		host.Run(0.2f);
 		Assert.True(flow.msgtext[2].OnScreen());
 		Assert.False(flow.EnemySub[0].active);
 		Assert.True(flow.EnemySub[1].active);
