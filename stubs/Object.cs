@@ -60,7 +60,7 @@ namespace UnityEngine
 		/// <summary>Clones a GameObject (or a component's GameObject) with its whole hierarchy.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			GameObject source = GameObjectOf(original);
 			var map = new Dictionary<Object, Object>();
 			GameObject clone = source.CloneInto(map, null);
 			clone.name = source.name + "(Clone)";
@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			Transform t = original is Component ? ((Component)original).transform : ((GameObject)original).transform;
+			Transform t = GameObjectOf(original).transform;
 			return Instantiate(original, t.position, t.rotation);
 		}
 
@@ -86,8 +86,12 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			GameObject go = obj is Component ? ((Component)obj).gameObject : (GameObject)obj;
-			go.transform.root.gameObject.keepOnLoad = true;
+			GameObjectOf(obj).transform.root.gameObject.keepOnLoad = true;
+		}
+
+		private static GameObject GameObjectOf(Object obj)
+		{
+			return obj is Component ? ((Component)obj).gameObject : (GameObject)obj;
 		}
 	}
 
