@@ -240,12 +240,12 @@ public class SelectCaracter_mode : MonoBehaviour
 	public virtual void RndCharSelect()
 	{
 		int num = 3;
-		for (; num < 10; num++)
+		for (; num < 11; num++)
 		{
 			int num2;
 			for (;;)
 			{
-				num2 = UnityEngine.Random.Range(1, 11);
+				num2 = UnityEngine.Random.Range(1, 14);
 				if (this.selectFlag[num2])
 				{
 					break;

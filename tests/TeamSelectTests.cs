@@ -52,13 +52,16 @@ public class TeamSelectTests
 	}
 
 	[Fact]
-	public void RandomFillTakesFreeCharactersOneToTenOnce()
+	public void ATeamOfElevenFillsEverySlotFromAllThirteenAndStarts()
 	{
 		Host host = Game.Start(2);
-		host.Run(2, "key@0.2:z", "key@0.5:right", "key@0.8:z", "key@1.1:right", "key@1.4:z", "key@1.7:z");
-		int[] team = SelectCharacter.PlayerNumber.Take(10).ToArray();
-		Assert.Equal(10, team.Distinct().Count());
-		Assert.All(team, n => Assert.InRange(n, 1, 10));
+		host.Run(3, "key@0.2:down", "key@0.5:z", "key@0.8:right", "key@1.1:z", "key@1.4:right", "key@1.7:z", "key@2:z");
+		int[] team = SelectCharacter.PlayerNumber.Take(11).ToArray();
+		Assert.Equal(11, team.Distinct().Count());
+		Assert.All(team, n => Assert.InRange(n, 1, 13));
+		Assert.Equal(11, GameObject.FindGameObjectsWithTag("Player").Length);
+		Assert.Equal("player1(Clone)", Game.Player.name);
+		Assert.False(Game.Shown(host, "exception"));
 	}
 
 	[Fact]
