@@ -198,7 +198,8 @@ public static class Scenes
 		EngineHost.MakePrefab(wreck);
 
 		// The formation root follows the controlled character; its slots and the main camera ride on it.
-		GameObject npcRoot = Obj("NpcRoot");
+		// It stands where the team flies, HeightBias below the height moveairplane gives the characters.
+		GameObject npcRoot = Obj("NpcRoot", null, new Vector3(0, 695, 0));
 		Add<moveairplane_NpcRootControl>(npcRoot);
 		var slots = new Transform[13];
 		for (int i = 0; i < 13; i++)

@@ -95,7 +95,7 @@ public class DamageTests
 		foreach (int hp in new[] { 7, 42, 99, 100, 1000 })
 		{
 			Damage.hitPoints = hp;
-			host.Run(0.02f);
+			host.Run(EngineHost.FrameStep);
 			GUIItem label = GUI.Drawn.Single(i => i.text == hp.ToString("0000"));
 			Assert.Equal(hp < 100 ? Color.red : Color.white, label.color);
 		}

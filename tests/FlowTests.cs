@@ -52,9 +52,9 @@ public class FlowTests
 	{
 		Host host = Game.Start(3);
 		int frames = 0;
-		for (int i = 0; i < 60; i++)
+		for (int i = 0; i < 90; i++)
 		{
-			host.Run(0.02f);
+			host.Run(EngineHost.FrameStep);
 			if (TimeLeft.timeLeft_mes == 149)
 				frames++;
 		}

@@ -71,13 +71,13 @@ public class StageTests
 		Host host = Game.Start(3);
 		host.Run(0.1f);
 		Game.Player.transform.position = new Vector3(2500, 700, 0);
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Equal(2000f, Game.Player.transform.position.x, 0);
 		Game.Player.transform.position = new Vector3(0, 700, -2500);
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Equal(-2000f, Game.Player.transform.position.z, 0);
 		Game.Player.transform.position = new Vector3(0, 2600, 0);
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Equal(2000f, Game.Player.transform.position.y, 0);
 	}
 
@@ -92,15 +92,17 @@ public class StageTests
 	}
 
 	[Fact]
-	public void WingmenFlyToTheirSlotsThenToTheAttackRoute()
+	public void WingmenHoldTheirSlotsThroughTurnsThenFlyToTheAttackRoute()
 	{
 		Host host = Game.Start(3);
 		host.Run(0.5f);
 		Transform wingman = Character(2).transform;
 		Transform slot = ((moveairplane_NpcControlA)wingman.GetComponent(typeof(moveairplane_NpcControlA))).Npc_pos;
-		Vector3 before = wingman.position;
-		host.Run(0.02f);
-		Assert.True(Vector3.Dot(wingman.position - before, slot.position - before) > 0);
+		for (int frame = 0; frame < 120; frame++)
+		{
+			host.Run(EngineHost.FrameStep, frame < 60 ? "hold@0-1:left" : "hold@0-1:up");
+			Assert.True(Vector3.Distance(wingman.position, slot.position) < 1.8f);
+		}
 		Vector3 route = GameObject.Find("attack_route").transform.position + ((NPC_FlightPath)wingman.GetComponent(typeof(NPC_FlightPath))).offset;
 		Transform escort = GameObject.Find("Escort").transform;
 		Vector3 escortStart = escort.position;
@@ -160,18 +162,18 @@ public class StageTests
 		GameObject decoy = GameObject.Find("enemy0");
 		Transform player = Game.Player.transform;
 		decoy.transform.position = player.position + player.forward * 100;
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Same(decoy, Lockon_script.targetEnemy);
 		Assert.Equal(Camera.main.WorldToViewportPoint(decoy.transform.position).x, Game.Get<GUITexture>("crosshair").transform.position.x, 3);
 		decoy.transform.position = player.position - player.forward * 100;
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Same(core, Lockon_script.targetEnemy);
 		decoy.transform.position = player.position + player.forward * 100 + player.right * 120;
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Same(core, Lockon_script.targetEnemy);
 		core.active = false;
 		decoy.transform.position = player.position + player.forward * 600;
-		host.Run(0.02f);
+		host.Run(EngineHost.FrameStep);
 		Assert.Same(core, Lockon_script.targetEnemy);
 		host.Run(0.1f, "key@0:right ctrl");
 		Assert.True(Lockon_script.AutoAimFlg);
