@@ -169,9 +169,15 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 					// The ripple overlay shows for 0.2 s, and that wait also gives
 					// Damagemeter.Update frames to copy the reduced hitPoints before the
 					// thresholds below read it.
-					this.hitFilter.renderer.enabled = true;
+					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					{
+						this.hitFilter.renderer.enabled = true;
+					}
 					yield return (object)new UnityEngine.WaitForSeconds(0.2f);
-					this.hitFilter.renderer.enabled = false;
+					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					{
+						this.hitFilter.renderer.enabled = false;
+					}
 				}
 				else
 				{
@@ -199,9 +205,15 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 							}
 						}
 					}
-					this.hitFilter.renderer.enabled = true;
+					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					{
+						this.hitFilter.renderer.enabled = true;
+					}
 					yield return (object)new UnityEngine.WaitForSeconds(0.2f);
-					this.hitFilter.renderer.enabled = false;
+					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					{
+						this.hitFilter.renderer.enabled = false;
+					}
 				}
 				if((collisionInfo.contacts[0].point != null))
 				{
@@ -241,7 +253,10 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 					// The 1 s wait keeps hitFlag latched longer, because hitWait starts only after
 					// this block finishes.
 					UnityEngine.Object.Instantiate((UnityEngine.Object)this.explosionemit, (UnityEngine.Vector3)collisionInfo.contacts[0].point, this.transform.rotation);
-					UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, (UnityEngine.Vector3)collisionInfo.contacts[0].point, this.transform.rotation);
+					if((UnityEngine.Object)this.deademit2 != (UnityEngine.Object)null)
+					{
+						UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, (UnityEngine.Vector3)collisionInfo.contacts[0].point, this.transform.rotation);
+					}
 					yield return (object)new UnityEngine.WaitForSeconds(1f);
 				}
 			}
@@ -272,9 +287,10 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// FadeOut while FadeIn may still be running.
 	/// </summary>
 	public virtual  System.Collections.IEnumerator  shieldOn (){
+		UnityEngine.Object shieldEmit = null;
 		if((UnityEngine.Object)this.deademit2 != (UnityEngine.Object)null)
 		{
-			UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, hit_Pos, this.transform.rotation);
+			shieldEmit = UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, hit_Pos, this.transform.rotation);
 		}
 		if((UnityEngine.Object)this.mahoulight != (UnityEngine.Object)null)
 		{
@@ -287,9 +303,9 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 		this.StartCoroutine_Auto(this.FadeIn());
 		yield return (object)new UnityEngine.WaitForSeconds(0.5f);
 		this.StartCoroutine_Auto(this.FadeOut());
-		if((UnityEngine.Object)this.deademit2 != (UnityEngine.Object)null)
+		if(shieldEmit != (UnityEngine.Object)null)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)this.deademit2);
+			UnityEngine.Object.Destroy(shieldEmit);
 		}
 	}
 	
@@ -311,7 +327,10 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 		{
 			this.fade = (float)(this.fade + UnityEngine.Time.deltaTime / this.durationFade);
 			UnityEngine.Color colorSt = (UnityEngine.Color)new UnityEngine.Color((float)(this.fade / 2), (float)(this.fade / 2), (float)(this.fade), (float)(this.fade));
-			this.shield.renderer.material.SetColor("_TintColor", colorSt);
+			if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+			{
+				this.shield.renderer.material.SetColor("_TintColor", colorSt);
+			}
 			yield return (object)new UnityEngine.WaitForSeconds(0.1f);
 		}
 		this.fade = 0.5f;
@@ -327,7 +346,10 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 		{
 			this.fade = (float)(this.fade - UnityEngine.Time.deltaTime / this.durationFade1);
 			UnityEngine.Color colorSt = (UnityEngine.Color)new UnityEngine.Color((float)(this.fade), (float)(this.fade), (float)(this.fade), (float)(this.fade));
-			this.shield.renderer.material.SetColor("_TintColor", colorSt);
+			if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+			{
+				this.shield.renderer.material.SetColor("_TintColor", colorSt);
+			}
 			yield return (object)new UnityEngine.WaitForSeconds(0.1f);
 		}
 		if((UnityEngine.Object)this.mahoulight != (UnityEngine.Object)null)

@@ -130,7 +130,7 @@ public class MixingCrossfade : MonoBehaviour
             if (hitR == 1) StartCoroutine(LateCrossFade("R_hit"));
             else if (hitL == 1) StartCoroutine(LateCrossFade("L_hit"));
             if (moveairplane.gameover == 1) animation.CrossFade("dead");
-            StartCoroutine(animmodeCheck());
+            if (animmode == 0) StartCoroutine(animmodeCheck());
             if (Input.GetButtonDown("Fire5"))
             {
                 if (dontShot == dontShotOn && RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, 10)) Attack(attackCue);
@@ -255,7 +255,7 @@ public class MixingCrossfade : MonoBehaviour
                 if (!(NPCdirection.x <= 0.03f)) animation.CrossFade("tr_left");
                 if (!(NPCdirection.x >= -0.03f)) animation.CrossFade("tr_right");
                 if (!(NPCdirection.y >= -0.1f)) animation.CrossFade("tr_up");
-                if (!(Input.GetAxis("Vertical") >= -0.1f) && !(moveairplane.speed >= 600)) animation.CrossFade("tr_trnade1");
+                if (!(NPCdirection.y >= -0.1f) && !(moveairplane.speed >= 600)) animation.CrossFade("tr_trnade1");
 
                 if (!(NPCdirection.y <= 0.1f))
                 {
@@ -347,8 +347,10 @@ public class MixingCrossfade : MonoBehaviour
 
     public virtual IEnumerator animmodeCheck()
     {
+        animmode = 1;
         animCheck();
         yield return new WaitForSeconds(4);
+        animmode = 0;
     }
 
     public virtual void animCheck()

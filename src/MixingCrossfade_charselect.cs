@@ -304,7 +304,7 @@ public class MixingCrossfade_charselect : MonoBehaviour
 					animation.CrossFade("tr_up");
 				}
 				
-				if (!((double)Input.GetAxis("Vertical") >= -0.10000000149011612) && !((int)moveairplane.speed >= 600))
+				if (!((double)NPCdirection.y >= -0.10000000149011612) && !((int)moveairplane.speed >= 600))
 				{
 					animation.CrossFade("tr_trnade1");
 				}

@@ -41,10 +41,12 @@ public class shield_script : MonoBehaviour
 			if ((bool)shield)
 				shield.active = true;
 			StartCoroutine(FadeIn());
+			shield_on = 0;
 		}
 		if ((Equals(emitflag, 1) && emissiontimer > 100))
 		{
 			StartCoroutine(FadeOut());
+			emitflag = 0;
 			mahoulight.enabled = false;
 			if ((bool)shield)
 				shield.active = false;

@@ -62,6 +62,26 @@ public class DamageTests
 	}
 
 	[Fact]
+	public void TheShieldBurstIsASpawnedCopyAndAMissingBurstLocksNoHit()
+	{
+		Host host = Stage();
+		var burst = new GameObject("burst");
+		EngineHost.MakePrefab(burst);
+		Damage.deademit2 = burst;
+		host.Run(0.4f, "hit@0:EnemyBullet:left");
+		Assert.True(GameObject.Find("burst(Clone)"));
+		host.Run(0.5f);
+		Assert.False(GameObject.Find("burst(Clone)"));
+		Assert.True(Damage.deademit2);
+		host.Run(2);
+		Damage.deademit2 = null;
+		Damage.explosionemit = burst;
+		host.Run(3, "hit@0:EnemyBullet:left");
+		host.Run(0.5f, "hit@0:EnemyBullet:left");
+		Assert.Equal(470, Damage.hitPoints);
+	}
+
+	[Fact]
 	public void LowHitPointsStartSmokeThenBloodThenDetonateAndGameOver()
 	{
 		Host host = Stage();

@@ -136,18 +136,19 @@ public class StageTests
 	}
 
 	[Fact]
-	public void ShieldLightsAndFadesWhileShieldOnIsOne()
+	public void ShieldLightsAndFadesInAndOutOnceWhenShieldOnIsOne()
 	{
 		Host host = Game.Start(3);
 		host.Run(0.2f, "set@0.1:shield_script.shield_on=1");
 		shield_script shield = Game.Get<shield_script>("ShieldEffect");
 		Assert.True(shield.mahoulight.enabled);
 		Assert.True(shield.shield.active);
-		Assert.True(shield.fade > 0);
+		Assert.InRange(shield.fade, 0.05f, 0.15f);
 		host.Run(3);
 		Assert.False(shield.mahoulight.enabled);
 		Assert.False(shield.shield.active);
 		Assert.Equal(0, shield_script.shield_on);
+		Assert.InRange(shield.fade, 0.4f, 0.5f);
 	}
 
 	[Fact]
