@@ -47,6 +47,8 @@ public class GameFlowController : MonoBehaviour {
   public static int CurrentStage;	//現在のレベルを取得
   public static string CurrentStageName;	//現在のレベル名を取得
   
+  bool waitingInput = false;
+
   public void Awake () {
   	//現在のレベルを取得
   	//public static変数にセット
@@ -127,7 +129,7 @@ public class GameFlowController : MonoBehaviour {
 		}
 		
 		
-		if(moveairplane.DamageFull == 1){
+		if(moveairplane.DamageFull == 1 && !waitingInput){
   			Name_tag_script.tagFlag = 0;
 			StartCoroutine(WaitingInput());
 		}
@@ -135,7 +137,7 @@ public class GameFlowController : MonoBehaviour {
 //============
 //タイムリミット
 //============
-		if(TimeLeft.bossTimer<=0){
+		if(TimeLeft.bossTimer<=0 && !waitingInput){
 			StartCoroutine(ArertMessage(2));//バリア消滅アラート
 			moveairplane.stageclear = 2;
 			moveairplane.gameover = 1;
@@ -165,10 +167,10 @@ public class GameFlowController : MonoBehaviour {
 			msgtext[(int)msgnum].pixelInset = inset;
 			StartCoroutine(CameraWindowClose());
 			StartCoroutine(MovieWindowClose((int)windowNum));
+		}
 
 		//メッセージが表示終了したらタイマ再開
 		TimeLeft.timerRestart = 1;
-		}
 	}
 	
 	
@@ -336,7 +338,7 @@ public class GameFlowController : MonoBehaviour {
 	float fadeSpeed = 1f; // 消える速さだよ
 		
 	Color startColor = renderer.material.color;
-	startColor.a = 0;
+	startColor.a = 1;
 	renderer.material.color = startColor;
 	yield return new WaitForSeconds(initialDelay);
 	while (renderer.material.color.a > 0.04f) {
@@ -392,6 +394,7 @@ public class GameFlowController : MonoBehaviour {
 ///====================================	
 
 	public IEnumerator WaitingInput(){
+		waitingInput = true;
 		StartCoroutine(fadeBlack());
 		yield return new WaitForSeconds(5);
 		

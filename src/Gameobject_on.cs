@@ -131,6 +131,7 @@ public class Gameobject_on : MonoBehaviour
 		EnemySub[4].gameObject.SetActiveRecursively(false);
 		
 		clowds.gameObject.SetActiveRecursively(false);
+		clowd_on = false;
 		seagull.gameObject.SetActiveRecursively(false);
 		}		
 		

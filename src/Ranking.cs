@@ -56,19 +56,19 @@ public class Ranking : MonoBehaviour
         {
             this.Class_var = "General";
         }
-        else if (moveairplane.Total_Score <= 200000)
+        else if (moveairplane.Total_Score >= 80000)
         {
             this.Class_var = "Colonel";
         }
-        else if (moveairplane.Total_Score < 80000)
+        else if (moveairplane.Total_Score >= 60000)
         {
             this.Class_var = " Major";
         }
-        else if (moveairplane.Total_Score < 60000)
+        else if (moveairplane.Total_Score >= 40000)
         {
             this.Class_var = "Captain";
         }
-        else if (moveairplane.Total_Score < 40000)
+        else if (moveairplane.Total_Score >= 20000)
         {
             this.Class_var = "Lieutenant";
         }
@@ -90,6 +90,7 @@ public class Ranking : MonoBehaviour
             mid = (high + low) / 2;
             if (iInsertData == aiData[mid])
             {
+                low = mid;
                 break;
             }
             if ((down == isTrue && iInsertData < aiData[mid]) || (!down && iInsertData > aiData[mid]))
@@ -101,14 +102,15 @@ public class Ranking : MonoBehaviour
                 high = mid - 1;
             }
         }
+        mid = low;
         int i = iSize - 1;
         while (i > mid)
         {
-            Score[i] = Score[i - 1];
+            aiData[i] = aiData[i - 1];
             i--;
         }
         Debug.Log(iInsertData);
-        Score[mid] = iInsertData;
+        aiData[mid] = iInsertData;
         i = iSize - 1;
         while (i > mid)
         {
@@ -231,27 +233,27 @@ public class Ranking : MonoBehaviour
         int length = 0;
         int[] iss = null;
         int data = 0;
-        Score[0] = PlayerPrefs.GetInt("Score1");
-        Name[0] = PlayerPrefs.GetString("Name1");
-        Class[0] = PlayerPrefs.GetString("Class1");
-        Score[1] = PlayerPrefs.GetInt("Score2");
-        Name[1] = PlayerPrefs.GetString("Name2");
-        Class[1] = PlayerPrefs.GetString("Class2");
-        Score[2] = PlayerPrefs.GetInt("Score3");
-        Name[2] = PlayerPrefs.GetString("Name3");
-        Class[2] = PlayerPrefs.GetString("Class3");
-        Score[3] = PlayerPrefs.GetInt("Score4");
-        Name[3] = PlayerPrefs.GetString("Name4");
-        Class[3] = PlayerPrefs.GetString("Class4");
-        Score[4] = PlayerPrefs.GetInt("Score5");
-        Name[4] = PlayerPrefs.GetString("Name5");
-        Class[4] = PlayerPrefs.GetString("Class5");
-        Score[5] = PlayerPrefs.GetInt("Score6");
-        Name[5] = PlayerPrefs.GetString("Name6");
-        Class[5] = PlayerPrefs.GetString("Class6");
-        Score[6] = PlayerPrefs.GetInt("Score7");
-        Name[6] = PlayerPrefs.GetString("Name7");
-        Class[6] = PlayerPrefs.GetString("Class7");
+        Score[0] = PlayerPrefs.GetInt("Score1", Score[0]);
+        Name[0] = PlayerPrefs.GetString("Name1", Name[0]);
+        Class[0] = PlayerPrefs.GetString("Class1", Class[0]);
+        Score[1] = PlayerPrefs.GetInt("Score2", Score[1]);
+        Name[1] = PlayerPrefs.GetString("Name2", Name[1]);
+        Class[1] = PlayerPrefs.GetString("Class2", Class[1]);
+        Score[2] = PlayerPrefs.GetInt("Score3", Score[2]);
+        Name[2] = PlayerPrefs.GetString("Name3", Name[2]);
+        Class[2] = PlayerPrefs.GetString("Class3", Class[2]);
+        Score[3] = PlayerPrefs.GetInt("Score4", Score[3]);
+        Name[3] = PlayerPrefs.GetString("Name4", Name[3]);
+        Class[3] = PlayerPrefs.GetString("Class4", Class[3]);
+        Score[4] = PlayerPrefs.GetInt("Score5", Score[4]);
+        Name[4] = PlayerPrefs.GetString("Name5", Name[4]);
+        Class[4] = PlayerPrefs.GetString("Class5", Class[4]);
+        Score[5] = PlayerPrefs.GetInt("Score6", Score[5]);
+        Name[5] = PlayerPrefs.GetString("Name6", Name[5]);
+        Class[5] = PlayerPrefs.GetString("Class6", Class[5]);
+        Score[6] = PlayerPrefs.GetInt("Score7", Score[6]);
+        Name[6] = PlayerPrefs.GetString("Name7", Name[6]);
+        Class[6] = PlayerPrefs.GetString("Class7", Class[6]);
         length = UnityScript.Lang.Extensions.get_length(Score);
         iss = Score;
         data = moveairplane.Total_Score;

@@ -61,22 +61,22 @@ public class Result_score : MonoBehaviour
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), "   General");
             this.Rankscore = 20000;
         }
-        else if (moveairplane.Total_Score <= 20000)
+        else if (moveairplane.Total_Score >= 8000)
         {
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), "   Colonel");
             this.Rankscore = 10000;
         }
-        else if (moveairplane.Total_Score < 8000)
+        else if (moveairplane.Total_Score >= 6000)
         {
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), "     Major");
             this.Rankscore = 8000;
         }
-        else if (moveairplane.Total_Score < 6000)
+        else if (moveairplane.Total_Score >= 4000)
         {
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), "   Captain");
             this.Rankscore = 6000;
         }
-        else if (moveairplane.Total_Score < 4000)
+        else if (moveairplane.Total_Score >= 2000)
         {
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), " Lieutenant");
             this.Rankscore = 4000;

@@ -76,6 +76,7 @@ public class FlowTests
 		Host host = Game.Start(3, () => moveairplane.Total_Score = 3000);
 		host.Run(4, "key@0.5:c", "set@1:moveairplane.Total_Score=9000");
 		Assert.Equal(1f, Time.timeScale);
+		Assert.InRange(Flow.blackTexture.color.a, 0.2f, 0.3f);
 		host.Run(2);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Game.Drawn("Continue Y or N"));
@@ -104,6 +105,7 @@ public class FlowTests
 		host.Run(0.2f, "set@0.1:TimeLeft.bossTimer=0");
 		Assert.True(Flow.msgarert[2].OnScreen());
 		host.Run(5.5f);
+		Assert.False(Flow.msgarert[2].OnScreen());
 		Assert.True(Continue.ContinueFlg);
 		Assert.True(Game.Drawn("Continue Y or N"));
 	}
@@ -113,7 +115,7 @@ public class FlowTests
 	{
 		Host host = Game.Start(3);
 		GameFlowController flow = Flow;
-		host.Run(2.5f, "set@0.5:moveairplane.Total_Score=12000", "set@1:moveairplane.stageclear=1");
+		host.Run(2.5f, "set@0.5:moveairplane.Total_Score=5000", "set@1:moveairplane.stageclear=1");
 		Assert.True(Game.Shown(host, "sound clear_bgm"));
 		Assert.True(flow.FinishCamera.camera.enabled);
 		Assert.False(flow.Maincamera.camera.enabled);
@@ -128,13 +130,13 @@ public class FlowTests
 		Assert.True(flow.msgMovie[0].OnScreen());
 		host.Run(4);
 		Assert.False(flow.msgMovie[0].OnScreen());
-		Assert.True(Game.Drawn("0012000"));
-		Assert.True(Game.Drawn("   Colonel"));
+		Assert.True(Game.Drawn("005000"));
+		Assert.True(Game.Drawn("   Captain"));
 		Assert.True(Game.Drawn("006000"));
-		Assert.True(Game.Drawn("028000"));
+		Assert.True(Game.Drawn("017000"));
 		host.Run(5);
-		Assert.Equal(28000, moveairplane.Total_Score);
-		Assert.True(Game.Drawn("   General"));
+		Assert.Equal(17000, moveairplane.Total_Score);
+		Assert.True(Game.Drawn("   Colonel"));
 		host.Run(10);
 		Assert.True(flow.whiteTexture.OnScreen());
 		host.Run(5);

@@ -89,7 +89,7 @@ public class ScreenTests
 			PlayerPrefs.GetInt("Score1"), PlayerPrefs.GetInt("Score2"), PlayerPrefs.GetInt("Score3"), PlayerPrefs.GetInt("Score4"),
 			PlayerPrefs.GetInt("Score5"), PlayerPrefs.GetInt("Score6"), PlayerPrefs.GetInt("Score7") });
 		Assert.Equal("Ann", PlayerPrefs.GetString("Name4"));
-		Assert.Equal("Colonel", PlayerPrefs.GetString("Class4"));
+		Assert.Equal("Captain", PlayerPrefs.GetString("Class4"));
 		Assert.Equal("DDD", PlayerPrefs.GetString("Name5"));
 		Assert.True(Game.Drawn("55000"));
 		Assert.Equal("4TH  55000 Ann ", Game.Get<TextMesh>("RankLine4").text);
