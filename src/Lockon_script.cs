@@ -93,11 +93,8 @@ public class Lockon_script : MonoBehaviour
 						float proximity = distance;
 						if(proximity < maxProximity)
 						{
-							// The limit drops for every nearer enemy in the cone, even one the
-							// screen test below then rejects. If no enemy passes, the previous
-							// targetEnemy is kept.
-							maxProximity = proximity;
-							EnemyDistance = maxProximity;
+							// The limit drops only for an enemy that passes the screen test below.
+							// If no enemy passes, the previous targetEnemy is kept.
 							screenPos = Camera.main.WorldToScreenPoint(blips[i].transform.position);
 							viewportPos = Camera.main.WorldToViewportPoint(blips[i].transform.position);
 						
@@ -108,7 +105,11 @@ public class Lockon_script : MonoBehaviour
 							&& 0.1f < viewportPos.y
 							&& 0.9f > viewportPos.y
 							&& 0 < screenPos.z)
-							targetEnemy = blips[i];
+							{
+								maxProximity = proximity;
+								EnemyDistance = maxProximity;
+								targetEnemy = blips[i];
+							}
 						}
 					}
 				}

@@ -106,7 +106,7 @@ public class ec : UnityEngine.MonoBehaviour
         }
         //-------------------------------------------------------
         //Altitude limit (The height)
-        if (!(positiony <= 2000))
+        if (!(((UnityEngine.Component) this).transform.position.y <= 2000))
         {
             UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
             pos.y = 2000;

@@ -13,6 +13,7 @@ public class en : MonoBehaviour
 	public virtual void Update()
 	{
 		GameObject enemy = GameObject.FindWithTag("Enemy");
+		if (!enemy) return;
 		object ref_ = SelectCharacter.currentPlayer;
 		if (!(ref_ is GameObject)) ref_ = (GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(ref_, typeof(GameObject));
 		GameObject player = (GameObject)ref_;

@@ -276,7 +276,6 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 ((UnityEngine.Component) this).rigidbody.AddRelativeForce(0, -10, 0);
                 positiony = 200;
                 speed = 700;
-                gameover = 0;
             }
             //---------------------------------------------------------------
             //Field boundary (Do not run out)

@@ -31,12 +31,12 @@ public class moveairplane_NeuroiRootControl : UnityEngine.MonoBehaviour
             UnityEngine.Vector3 startPos = ((UnityEngine.Component) this).transform.position;
             startPos.y = ((UnityEngine.Component) this).transform.position.y - HeightBias;
             ((UnityEngine.Component) this).transform.position = startPos;
+            ((UnityEngine.Component) this).transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
+            ((UnityEngine.Component) this).transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
+            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            pos.y = ((UnityEngine.Component) this).transform.position.y - HeightBias;
+            ((UnityEngine.Component) this).transform.position = pos;
         }
-        ((UnityEngine.Component) this).transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
-        ((UnityEngine.Component) this).transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
-        UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-        pos.y = ((UnityEngine.Component) this).transform.position.y - HeightBias;
-        ((UnityEngine.Component) this).transform.position = pos;
     }
 
     public virtual void Update () 
@@ -48,7 +48,8 @@ public class moveairplane_NeuroiRootControl : UnityEngine.MonoBehaviour
                 playerTransform = Boo.Lang.Runtime.RuntimeServices.Coerce(playerTransform, typeof(UnityEngine.Transform));
             PlayerTrans = (UnityEngine.Transform) playerTransform;
         }
-        TransNPC();
+        if (PlayerTrans)
+            TransNPC();
     }
 
     public virtual void TransNPC () 

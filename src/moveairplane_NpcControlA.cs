@@ -111,6 +111,7 @@ public class moveairplane_NpcControlA : UnityEngine.MonoBehaviour
                 NpcDirection_tmp = Direction1;
                 ((UnityEngine.Component) this).transform.Translate(Direction1 * TransDamping * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
             }
+            ((MixingCrossfade) ((UnityEngine.Component) this).GetComponent(typeof(MixingCrossfade))).NPCdirection = NpcDirection_tmp;
             yield return new UnityEngine.WaitForSeconds(0.15F);
         }
     }

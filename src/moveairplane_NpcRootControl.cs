@@ -30,20 +30,20 @@ public class moveairplane_NpcRootControl : MonoBehaviour
 			Vector3 pos = transform.position;
 			pos.y = height;
 			transform.position = pos;
+			transform.position = (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
+			transform.rotation = (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
+			float newHeight = transform.position.y - HeightBias;
+			Vector3 newPos = transform.position;
+			newPos.y = newHeight;
+			transform.position = newPos;
 		}
-		transform.position = (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
-		transform.rotation = (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
-		float newHeight = transform.position.y - HeightBias;
-		Vector3 newPos = transform.position;
-		newPos.y = newHeight;
-		transform.position = newPos;
 	}
 
 	public virtual void Update()
 	{
 		if (RuntimeServices.ToBool(SelectCharacter.currentPlayer))
 		{ object r = UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"); if (!(r is Transform)) r = RuntimeServices.Coerce(r, typeof(Transform)); PlayerTrans = (Transform)r; }
-		StartCoroutine(TransNPC());
+		if (PlayerTrans) StartCoroutine(TransNPC());
 	}
 
 	public virtual IEnumerator TransNPC()

@@ -76,6 +76,7 @@ public class npc_player_flight1 : MonoBehaviour
 		farLimit = 100f;
 		TransDamping = 2.5f;
 		startHeight = 700;
+		RandamPositionflag = 0;
 	}
 
 	public virtual void Start()
@@ -214,7 +215,7 @@ public class npc_player_flight1 : MonoBehaviour
 		waitedFlg = true;
 		int routeIndex = Random.Range(0, 1);
 		if (GameFlowController.BossAwakeFlg == bossAwake)
-			currentTrans = GameObject.FindWithTag("enemy").transform;
+			currentTrans = GameObject.FindWithTag("enemy")?.transform;
 		else if (routeIndex == 0)
 			currentTrans = GameObject.Find("attack_route1").transform;
 		if (currentTrans == null)

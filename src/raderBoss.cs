@@ -11,6 +11,7 @@ public class raderBoss : MonoBehaviour
 	public virtual void Update()
 	{
 		GameObject enemy = GameObject.FindWithTag("Enemy");
+		if (!enemy) return;
 		object obj1 = SelectCharacter.currentPlayer;
 		if (!(obj1 is GameObject)) obj1 = (GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(obj1, typeof(GameObject));
 		GameObject player = (GameObject)obj1;
@@ -24,7 +25,7 @@ public class raderBoss : MonoBehaviour
 		float directionY = distX * Mathf.Sin(direction * 0.017453292f);
 		pos = new Vector3(transform.position.x, transform.position.y, transform.position.z) + new Vector3(directionX * 20, directionY * 20, (float)0);
 		Quaternion temp = Quaternion.LookRotation(pos);
-		Quaternion qua = Quaternion.Slerp(transform.rotation, temp, Time.time * 2);
+		Quaternion qua = Quaternion.Slerp(transform.rotation, temp, Time.deltaTime * 2);
 		float roll = qua.z;
 		Quaternion rot = transform.rotation;
 		rot.z = roll;

@@ -45,6 +45,7 @@ public class FlowTests
 		float boss = TimeLeft.bossTimer;
 		host.Run(5);
 		Assert.InRange(TimeLeft.bossTimer, boss - 5.1f, boss - 4.9f);
+		Assert.DoesNotContain(host.Lines, l => l.Contains("exception"));
 	}
 
 	[Fact]
@@ -77,6 +78,7 @@ public class FlowTests
 		host.Run(4, "key@0.5:c", "set@1:moveairplane.Total_Score=9000");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.InRange(Flow.blackTexture.color.a, 0.2f, 0.3f);
+		Assert.Equal(1, moveairplane.gameover);
 		host.Run(2);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Game.Drawn("Continue Y or N"));

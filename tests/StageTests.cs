@@ -107,9 +107,15 @@ public class StageTests
 		Transform escort = GameObject.Find("Escort").transform;
 		Vector3 escortStart = escort.position;
 		float far = Vector3.Distance(wingman.position, route);
+		((npc_player_flight1)Character(4).GetComponent(typeof(npc_player_flight1))).Love_mode = 1;
 		host.Run(3, "key@0.1:space");
 		Assert.True(Vector3.Distance(wingman.position, route) < far - 50);
 		Assert.True(Vector3.Distance(escort.position, escortStart) > 1);
+		Assert.DoesNotContain(host.Lines, l => l.Contains("exception"));
+		host.Run(EngineHost.FrameStep * 2, "key@0:space");
+		Vector3 direction = ((MixingCrossfade)wingman.GetComponent(typeof(MixingCrossfade))).NPCdirection;
+		Assert.True(Vector3.Angle(direction, slot.position - wingman.position) < 5);
+		Assert.Equal(1f, direction.magnitude, 3);
 	}
 
 	[Fact]
