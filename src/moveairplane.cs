@@ -71,7 +71,7 @@ public class moveairplane : UnityEngine.MonoBehaviour
             {
                 speed = 0;
                 UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-                pos.x = ((-UnityEngine.Time.deltaTime) * 0.1F);
+                pos.x += ((-UnityEngine.Time.deltaTime) * 0.1F);
                 ((UnityEngine.Component) this).transform.position = pos;
             }
             //---------------------------------------------------------------

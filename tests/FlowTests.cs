@@ -75,10 +75,13 @@ public class FlowTests
 	public void CrashLeadsToContinueAndYRetriesTheStageWithSavedScores()
 	{
 		Host host = Game.Start(3, () => moveairplane.Total_Score = 3000);
+		host.Run(0.1f);
+		Game.Player.transform.position = new Vector3(300, 700, 0);
 		host.Run(4, "key@0.5:c", "set@1:moveairplane.Total_Score=9000");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.InRange(Flow.blackTexture.color.a, 0.2f, 0.3f);
 		Assert.Equal(1, moveairplane.gameover);
+		Assert.Equal(300f, Game.Player.transform.position.x, 0);
 		host.Run(2);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Game.Drawn("Continue Y or N"));
