@@ -42,75 +42,75 @@ public class ec : UnityEngine.MonoBehaviour
 
     public virtual void LateUpdate () 
     {
-        airplaneangley = ((UnityEngine.Component) this).transform.eulerAngles.y;
+        airplaneangley = transform.eulerAngles.y;
         //If the enemy and the player come in contract, the movement is performed to him.
         if (moveairplane.gameover == 0 && moveairplane.attackMode == 1)
         {
-            rotationx = ((UnityEngine.Component) this).transform.eulerAngles.x;
-            rotationy = ((UnityEngine.Component) this).transform.eulerAngles.y;
-            rotationz = ((UnityEngine.Component) this).transform.eulerAngles.z;
-            ((UnityEngine.Component) this).transform.rotation = UnityEngine.Quaternion.Slerp(((UnityEngine.Component) this).transform.rotation, Npc_pos.rotation, UnityEngine.Time.deltaTime * 3F);
-            System.Single dist = UnityEngine.Vector3.Distance(Npc_pos.position, ((UnityEngine.Component) this).transform.position);
+            rotationx = transform.eulerAngles.x;
+            rotationy = transform.eulerAngles.y;
+            rotationz = transform.eulerAngles.z;
+            transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, Npc_pos.rotation, UnityEngine.Time.deltaTime * 3F);
+            System.Single dist = UnityEngine.Vector3.Distance(Npc_pos.position, transform.position);
             if (!(dist >= (1.8F)))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-                pos.x = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.x, Npc_pos.position.x, TransDamping * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.y = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.y, Npc_pos.position.y, TransDamping * 12 * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.z = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.z, Npc_pos.position.z, TransDamping * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.x = ((UnityEngine.Component) this).transform.position.x + (Npc_pos.position.x - ((UnityEngine.Component) this).transform.position.x);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.z = ((UnityEngine.Component) this).transform.position.z + (Npc_pos.position.z - ((UnityEngine.Component) this).transform.position.z);
-                ((UnityEngine.Component) this).transform.position = pos;
+                UnityEngine.Vector3 pos = transform.position;
+                pos.x = UnityEngine.Mathf.Lerp(transform.position.x, Npc_pos.position.x, TransDamping * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.y = UnityEngine.Mathf.Lerp(transform.position.y, Npc_pos.position.y, TransDamping * 12 * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.z = UnityEngine.Mathf.Lerp(transform.position.z, Npc_pos.position.z, TransDamping * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.x = transform.position.x + (Npc_pos.position.x - transform.position.x);
+                transform.position = pos;
+                pos = transform.position;
+                pos.z = transform.position.z + (Npc_pos.position.z - transform.position.z);
+                transform.position = pos;
             }
             else
             {
-                UnityEngine.Vector3 Direction = UnityEngine.Vector3.Normalize(Npc_pos.position - ((UnityEngine.Component) this).transform.position);
-                ((UnityEngine.Component) this).transform.Translate(Direction * TransDamping * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+                UnityEngine.Vector3 Direction = UnityEngine.Vector3.Normalize(Npc_pos.position - transform.position);
+                transform.Translate(Direction * TransDamping * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
             }
         }
         //--------------------------------------------
         //Field boundary (Do not run out)
-        if (!(((UnityEngine.Component) this).transform.position.x < 2000F))
+        if (!(transform.position.x < 2000F))
         {
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            UnityEngine.Vector3 pos = transform.position;
             pos.x = 2000;
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = pos;
         }
         //-------------------------------------------------------
-        else if (!(((UnityEngine.Component) this).transform.position.x > (-2000F)))
+        else if (!(transform.position.x > (-2000F)))
         {
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            UnityEngine.Vector3 pos = transform.position;
             pos.x = (-2000F);
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = pos;
         }
         //-------------------------------------------------------
-        else if (!(((UnityEngine.Component) this).transform.position.z < 2000F))
+        else if (!(transform.position.z < 2000F))
         {
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            UnityEngine.Vector3 pos = transform.position;
             pos.z = 2000;
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = pos;
         }
         //-------------------------------------------------------
-        else if (!(((UnityEngine.Component) this).transform.position.z > (-2000F)))
+        else if (!(transform.position.z > (-2000F)))
         {
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            UnityEngine.Vector3 pos = transform.position;
             pos.z = (-2000F);
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = pos;
         }
         //-------------------------------------------------------
         //Altitude limit (The height)
-        if (!(((UnityEngine.Component) this).transform.position.y <= 2000))
+        if (!(transform.position.y <= 2000))
         {
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+            UnityEngine.Vector3 pos = transform.position;
             pos.y = 2000;
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = pos;
         }
     }
 

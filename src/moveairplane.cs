@@ -46,9 +46,9 @@ public class moveairplane : UnityEngine.MonoBehaviour
         attackMode = 0;
         gameover = 0;
         positiony = 700;
-        UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+        UnityEngine.Vector3 pos = transform.position;
         pos.y = positiony;
-        ((UnityEngine.Component) this).transform.position = pos;
+        transform.position = pos;
         DamageFull = 0;
     }
     
@@ -56,23 +56,23 @@ public class moveairplane : UnityEngine.MonoBehaviour
     {
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, PlayerNumber))
         {
-            airplaneangley = ((UnityEngine.Component) this).transform.eulerAngles.y;
+            airplaneangley = transform.eulerAngles.y;
             //---------------------------------------------------------------
             //Retry
             if (gameover == 2 && UnityEngine.Input.GetKey("enter") || gameover == 2 && UnityEngine.Input.GetKey("return"))
             {
                 gameover = 0;
-                ((UnityEngine.Component) this).rigidbody.useGravity = false;
-                ((UnityEngine.Component) this).transform.position = new UnityEngine.Vector3(0, (1.67F), 0);
-                ((UnityEngine.Component) this).transform.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
+                rigidbody.useGravity = false;
+                transform.position = new UnityEngine.Vector3(0, (1.67F), 0);
+                transform.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
             }
             //---------------------------------------------------------------
             if (gameover == 1)
             {
                 speed = 0;
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.x += ((-UnityEngine.Time.deltaTime) * 0.1F);
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //---------------------------------------------------------------
             if (stageclear == 2)
@@ -82,7 +82,7 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 positiony = 200;
                 speed = 700;
                 gameover = 0;
-                ((UnityEngine.Component) this).rigidbody.useGravity = false;
+                rigidbody.useGravity = false;
             }
             //---------------------------------------------------------------
             if (UnityEngine.Input.GetButtonDown("Jump"))
@@ -96,7 +96,7 @@ public class moveairplane : UnityEngine.MonoBehaviour
             {
                 speed = 500;
                 gameover = 0;
-                ((UnityEngine.Component) this).rigidbody.useGravity = false;
+                rigidbody.useGravity = false;
             }
             //---------------------------------------------------------------
             //Restart game
@@ -105,7 +105,7 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 positiony = 200;
                 speed = 500;
                 gameover = 0;
-                ((UnityEngine.Component) this).rigidbody.useGravity = false;
+                rigidbody.useGravity = false;
                 UnityEngine.Application.LoadLevel(1);
             }
             //---------------------------------------------------------------
@@ -114,18 +114,18 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 positiony = 200;
                 speed = 500;
                 gameover = 0;
-                ((UnityEngine.Component) this).rigidbody.useGravity = false;
+                rigidbody.useGravity = false;
                 UnityEngine.Application.LoadLevel(2);
             }
             //---------------------------------------------------------------
             //Game Over
             if (gameover == 2)
-                if (!(((UnityEngine.Component) this).transform.position.y >= (-90)))
+                if (!(transform.position.y >= (-90)))
                 {
                     positiony = 200;
                     speed = 500;
                     gameover = 0;
-                    ((UnityEngine.Component) this).rigidbody.useGravity = false;
+                    rigidbody.useGravity = false;
                     UnityEngine.Application.LoadLevel(2);
                 }
             //---------------------------------------------------------------
@@ -134,27 +134,27 @@ public class moveairplane : UnityEngine.MonoBehaviour
             //---------------------------------------------------------------
             if (gameover == 0)
             {
-                rotationx = ((int) ((UnityEngine.Component) this).transform.eulerAngles.x);
-                rotationy = ((UnityEngine.Component) this).transform.eulerAngles.y;
-                rotationz = ((UnityEngine.Component) this).transform.eulerAngles.z;
-                positionx = ((UnityEngine.Component) this).transform.position.x;
-                positiony = ((UnityEngine.Component) this).transform.position.y;
-                positionz = ((UnityEngine.Component) this).transform.position.z;
+                rotationx = ((int) transform.eulerAngles.x);
+                rotationy = transform.eulerAngles.y;
+                rotationz = transform.eulerAngles.z;
+                positionx = transform.position.x;
+                positiony = transform.position.y;
+                positionz = transform.position.z;
                 //-----------------------------------------------------------
                 if (!(UnityEngine.Input.GetAxis("Vertical") > 0) && !(speed <= 595))
-                    ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Input.GetAxis("Vertical") * UnityEngine.Time.deltaTime * 80, 0, 0);
+                    transform.Rotate(UnityEngine.Input.GetAxis("Vertical") * UnityEngine.Time.deltaTime * 80, 0, 0);
                 //-----------------------------------------------------------
                 if (!(UnityEngine.Input.GetAxis("Vertical") <= 0) && !(speed <= 595))
-                    ((UnityEngine.Component) this).transform.Rotate((0.8F - divesalto) * (UnityEngine.Input.GetAxis("Vertical") * UnityEngine.Time.deltaTime * 80), 0, 0);
+                    transform.Rotate((0.8F - divesalto) * (UnityEngine.Input.GetAxis("Vertical") * UnityEngine.Time.deltaTime * 80), 0, 0);
                 //-----------------------------------------------------------
                 if (groundtrigger.triggered == 1)
-                    ((UnityEngine.Component) this).transform.Rotate(0, (UnityEngine.Input.GetAxis("Horizontal") * UnityEngine.Time.deltaTime * 30), 0, UnityEngine.Space.World);
+                    transform.Rotate(0, (UnityEngine.Input.GetAxis("Horizontal") * UnityEngine.Time.deltaTime * 30), 0, UnityEngine.Space.World);
                 //-----------------------------------------------------------
                 if (groundtrigger.triggered == 0)
-                    ((UnityEngine.Component) this).transform.Rotate(0, (UnityEngine.Time.deltaTime * 100) * rightleftsoft, 0, UnityEngine.Space.World);
+                    transform.Rotate(0, (UnityEngine.Time.deltaTime * 100) * rightleftsoft, 0, UnityEngine.Space.World);
                 //-----------------------------------------------------------
                 if (groundtrigger.triggered == 0)
-                    ((UnityEngine.Component) this).transform.Rotate(0, 0, (UnityEngine.Time.deltaTime * 100) * ((1 - rightleftsoftabs) - diveblocker) * UnityEngine.Input.GetAxis("Horizontal") * (-1));
+                    transform.Rotate(0, 0, (UnityEngine.Time.deltaTime * 100) * ((1 - rightleftsoftabs) - diveblocker) * UnityEngine.Input.GetAxis("Horizontal") * (-1));
                 //-----------------------------------------------------------
                 if (!(UnityEngine.Input.GetAxis("Horizontal") > 0) && !(rotationz <= 0) && !(rotationz >= 90))
                     rightleftsoft = (rotationz * (2.2F) / 100) * (-1);
@@ -185,29 +185,29 @@ public class moveairplane : UnityEngine.MonoBehaviour
                     diveblocker = 0;
                 //-----------------------------------------------------------
                 if (!(rotationz >= 180) && !(UnityEngine.Input.GetAxis("Horizontal") <= 0))
-                    ((UnityEngine.Component) this).transform.Rotate(0, 0, rightleftsoft * UnityEngine.Time.deltaTime * 80);
+                    transform.Rotate(0, 0, rightleftsoft * UnityEngine.Time.deltaTime * 80);
                 //-----------------------------------------------------------
                 if (!(rotationz <= 180) && !(UnityEngine.Input.GetAxis("Horizontal") >= 0))
-                    ((UnityEngine.Component) this).transform.Rotate(0, 0, rightleftsoft * UnityEngine.Time.deltaTime * 80);
+                    transform.Rotate(0, 0, rightleftsoft * UnityEngine.Time.deltaTime * 80);
                 //-----------------------------------------------------------
                 if (!UnityEngine.Input.GetButton("Horizontal"))
                 {
                     if (!(rotationz >= 135))
-                        ((UnityEngine.Component) this).transform.Rotate(0, 0, (rightleftsoftabs * UnityEngine.Time.deltaTime) * -100);
+                        transform.Rotate(0, 0, (rightleftsoftabs * UnityEngine.Time.deltaTime) * -100);
                     if (!(rotationz <= 225))
-                        ((UnityEngine.Component) this).transform.Rotate(0, 0, (rightleftsoftabs * UnityEngine.Time.deltaTime) * 100);
+                        transform.Rotate(0, 0, (rightleftsoftabs * UnityEngine.Time.deltaTime) * 100);
                 }
                 //-----------------------------------------------------------
                 if (!UnityEngine.Input.GetButton("Vertical") && groundtrigger.triggered == 0)
                 {
                     if (rotationx > 0 && rotationx < 180)
-                        ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Time.deltaTime * -50, 0, 0);
+                        transform.Rotate(UnityEngine.Time.deltaTime * -50, 0, 0);
                     if (rotationx > 0 && rotationx > 180)
-                        ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Time.deltaTime * 50, 0, 0);
+                        transform.Rotate(UnityEngine.Time.deltaTime * 50, 0, 0);
                 }
                 //-----------------------------------------------------------
                 //Travel forward (air speed)
-                ((UnityEngine.Component) this).transform.Translate(0, 0, (speed / 20) * UnityEngine.Time.deltaTime);
+                transform.Translate(0, 0, (speed / 20) * UnityEngine.Time.deltaTime);
                 //-----------------------------------------------------------
                 //We don't want this movement to feel rigid. So Fire1&Fire2 set up a flag that increases or decreases the speed over time. And of course will not allow you to cross the upper and lower speed limits.
                 if (groundtrigger.triggered == 1 && UnityEngine.Input.GetButton("Fire1") && !(speed >= TopSpeed))
@@ -235,7 +235,7 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 if (!UnityEngine.Input.GetButton("Fire1") && !UnityEngine.Input.GetButton("Fire2") && !(speed <= 595) && !(speed <= 700))
                     speed -= UnityEngine.Time.deltaTime * 240F;
                 //-----------------------------------------------------------
-                ((UnityEngine.Component) this).transform.Translate(0, uplift * UnityEngine.Time.deltaTime / 10F, 0);
+                transform.Translate(0, uplift * UnityEngine.Time.deltaTime / 10F, 0);
                 //-----------------------------------------------------------
                 uplift = (-700) + speed;
                 //-----------------------------------------------------------
@@ -245,21 +245,21 @@ public class moveairplane : UnityEngine.MonoBehaviour
                 if (!(speed >= 595))
                 {
                     if (sensorfront.qt == 0 && sensorrear.qv == 1)
-                        ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Time.deltaTime * 20, 0, 0);
+                        transform.Rotate(UnityEngine.Time.deltaTime * 20, 0, 0);
                     if (sensorfront.qt == 1 && sensorrear.qv == 0)
-                        ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Time.deltaTime * (-20), 0, 0);
+                        transform.Rotate(UnityEngine.Time.deltaTime * (-20), 0, 0);
                     if (sensorfrontup.qu == 1)
-                        ((UnityEngine.Component) this).transform.Rotate(UnityEngine.Time.deltaTime * (-20), 0, 0);
+                        transform.Rotate(UnityEngine.Time.deltaTime * (-20), 0, 0);
                     if (groundtrigger.triggered == 0)
-                        ((UnityEngine.Component) this).transform.Translate(0, (pseudogravitation * UnityEngine.Time.deltaTime) / 10F, 0);
+                        transform.Translate(0, (pseudogravitation * UnityEngine.Time.deltaTime) / 10F, 0);
                 }
                 //-----------------------------------------------------------
                 //Reset flight
                 if (UnityEngine.Input.GetKey("1"))
                 {
-                    UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                    UnityEngine.Vector3 pos = transform.position;
                     pos.y = 200;
-                    ((UnityEngine.Component) this).transform.position = pos;
+                    transform.position = pos;
                     speed = 700;
                 }
             }
@@ -270,49 +270,49 @@ public class moveairplane : UnityEngine.MonoBehaviour
             //---------------------------------------------------------------
             if (DamageFull == 1)
             {
-                ((UnityEngine.Component) this).rigidbody.AddRelativeForce(0, 0, crashforce);
+                rigidbody.AddRelativeForce(0, 0, crashforce);
                 gameover = 1;
-                ((UnityEngine.Component) this).rigidbody.useGravity = true;
-                ((UnityEngine.Component) this).rigidbody.AddRelativeForce(0, -10, 0);
+                rigidbody.useGravity = true;
+                rigidbody.AddRelativeForce(0, -10, 0);
                 positiony = 200;
                 speed = 700;
             }
             //---------------------------------------------------------------
             //Field boundary (Do not run out)
-            if (!(((UnityEngine.Component) this).transform.position.x < 2000F))
+            if (!(transform.position.x < 2000F))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.x = 2000;
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //-------------------------------------------------------
-            else if (!(((UnityEngine.Component) this).transform.position.x > (-2000F)))
+            else if (!(transform.position.x > (-2000F)))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.x = (-2000F);
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //-------------------------------------------------------
-            else if (!(((UnityEngine.Component) this).transform.position.z < 2000F))
+            else if (!(transform.position.z < 2000F))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.z = 2000;
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //-------------------------------------------------------
-            else if (!(((UnityEngine.Component) this).transform.position.z > (-2000F)))
+            else if (!(transform.position.z > (-2000F)))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.z = (-2000F);
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //-------------------------------------------------------
             //Altitude limit (The height)
             if (!(positiony <= 2000))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
+                UnityEngine.Vector3 pos = transform.position;
                 pos.y = 2000;
-                ((UnityEngine.Component) this).transform.position = pos;
+                transform.position = pos;
             }
             //---------------------------------------------------------------
         }

@@ -26,16 +26,16 @@ public class moveairplane_NeuroiRootControl : UnityEngine.MonoBehaviour
         neuroiRootOfset = 0;
         if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(SelectCharacter.currentPlayer, (null)))
         {
-            ((UnityEngine.Component) this).transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
-            ((UnityEngine.Component) this).transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
-            UnityEngine.Vector3 startPos = ((UnityEngine.Component) this).transform.position;
-            startPos.y = ((UnityEngine.Component) this).transform.position.y - HeightBias;
-            ((UnityEngine.Component) this).transform.position = startPos;
-            ((UnityEngine.Component) this).transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
-            ((UnityEngine.Component) this).transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
-            UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-            pos.y = ((UnityEngine.Component) this).transform.position.y - HeightBias;
-            ((UnityEngine.Component) this).transform.position = pos;
+            transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
+            transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
+            UnityEngine.Vector3 startPos = transform.position;
+            startPos.y = transform.position.y - HeightBias;
+            transform.position = startPos;
+            transform.position = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "position");
+            transform.rotation = (UnityEngine.Quaternion) UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"), "rotation");
+            UnityEngine.Vector3 pos = transform.position;
+            pos.y = transform.position.y - HeightBias;
+            transform.position = pos;
         }
     }
 
@@ -43,10 +43,7 @@ public class moveairplane_NeuroiRootControl : UnityEngine.MonoBehaviour
     {
         if (Boo.Lang.Runtime.RuntimeServices.ToBool(SelectCharacter.currentPlayer))
         {
-            object playerTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform");
-            if (!(playerTransform is UnityEngine.Transform))
-                playerTransform = Boo.Lang.Runtime.RuntimeServices.Coerce(playerTransform, typeof(UnityEngine.Transform));
-            PlayerTrans = (UnityEngine.Transform) playerTransform;
+            PlayerTrans = (UnityEngine.Transform) UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform");
         }
         if (PlayerTrans)
             TransNPC();
@@ -54,10 +51,10 @@ public class moveairplane_NeuroiRootControl : UnityEngine.MonoBehaviour
 
     public virtual void TransNPC () 
     {
-        ((UnityEngine.Component) this).transform.position = UnityEngine.Vector3.Lerp(((UnityEngine.Component) this).transform.position, ((UnityEngine.Component) PlayerTrans).transform.position, UnityEngine.Time.deltaTime * 20F);
-        UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-        pos.y = ((UnityEngine.Component) this).transform.position.y + neuroiRootOfset;
-        ((UnityEngine.Component) this).transform.position = pos;
+        transform.position = UnityEngine.Vector3.Lerp(transform.position, PlayerTrans.transform.position, UnityEngine.Time.deltaTime * 20F);
+        UnityEngine.Vector3 pos = transform.position;
+        pos.y = transform.position.y + neuroiRootOfset;
+        transform.position = pos;
     }
 
     public virtual void Main () 

@@ -57,21 +57,18 @@ public class moveairplane_NpcControlA : UnityEngine.MonoBehaviour
 
     public virtual void Start () 
     {
-        NpcDirection_tmp = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(((UnityEngine.Component) this).GetComponent("MixingCrossfade"), "NPCdirection");
+        NpcDirection_tmp = (UnityEngine.Vector3) UnityScript.Lang.UnityRuntimeServices.GetProperty(GetComponent("MixingCrossfade"), "NPCdirection");
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, PlayerNumber))
             Npc_pos = root_pos;
         else
         {
-            object playerPosition = Boo.Lang.Runtime.RuntimeServices.GetSlice(UnityEngine.GameObject.Find("GameObjectGUI").GetComponent("SelectCharacter"), "playersPos", new object[] {PlayerNumber - 1});
-            if (!(playerPosition is UnityEngine.Transform))
-                playerPosition = Boo.Lang.Runtime.RuntimeServices.Coerce(playerPosition, typeof(UnityEngine.Transform));
-            Npc_pos = (UnityEngine.Transform) playerPosition;
+            Npc_pos = (UnityEngine.Transform) Boo.Lang.Runtime.RuntimeServices.GetSlice(UnityEngine.GameObject.Find("GameObjectGUI").GetComponent("SelectCharacter"), "playersPos", new object[] {PlayerNumber - 1});
         }
     }
 
     public virtual void LateUpdate () 
     {
-        airplaneangley = ((UnityEngine.Component) this).transform.eulerAngles.y;
+        airplaneangley = transform.eulerAngles.y;
         StartCoroutine(flightcontrol());
     }
 
@@ -80,38 +77,36 @@ public class moveairplane_NpcControlA : UnityEngine.MonoBehaviour
         //If the enemy and the player come in contract, the movement is performed to him.
         if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, PlayerNumber) && moveairplane.attackMode == 0)
         {
-            rotationx = ((UnityEngine.Component) this).transform.eulerAngles.x;
-            rotationy = ((UnityEngine.Component) this).transform.eulerAngles.y;
-            rotationz = ((UnityEngine.Component) this).transform.eulerAngles.z;
-            ((UnityEngine.Component) this).transform.rotation = UnityEngine.Quaternion.Slerp(((UnityEngine.Component) this).transform.rotation, Npc_pos.rotation, UnityEngine.Time.deltaTime * 3F);
-            System.Single dist = UnityEngine.Vector3.Distance(Npc_pos.position, ((UnityEngine.Component) this).transform.position);
+            rotationx = transform.eulerAngles.x;
+            rotationy = transform.eulerAngles.y;
+            rotationz = transform.eulerAngles.z;
+            transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, Npc_pos.rotation, UnityEngine.Time.deltaTime * 3F);
+            System.Single dist = UnityEngine.Vector3.Distance(Npc_pos.position, transform.position);
             if (!(dist >= (1.8F)))
             {
-                UnityEngine.Vector3 pos = ((UnityEngine.Component) this).transform.position;
-                pos.x = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.x, Npc_pos.position.x, TransDamping * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.y = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.y, Npc_pos.position.y, TransDamping * (12) * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.z = UnityEngine.Mathf.Lerp(((UnityEngine.Component) this).transform.position.z, Npc_pos.position.z, TransDamping * UnityEngine.Time.deltaTime);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.x = ((UnityEngine.Component) this).transform.position.x + (Npc_pos.position.x - ((UnityEngine.Component) this).transform.position.x);
-                ((UnityEngine.Component) this).transform.position = pos;
-                pos = ((UnityEngine.Component) this).transform.position;
-                pos.z = ((UnityEngine.Component) this).transform.position.z + (Npc_pos.position.z - ((UnityEngine.Component) this).transform.position.z);
-                ((UnityEngine.Component) this).transform.position = pos;
-                UnityEngine.Vector3 Direction = UnityEngine.Vector3.Normalize(Npc_pos.position - ((UnityEngine.Component) this).transform.position);
-                NpcDirection_tmp = Direction;
+                UnityEngine.Vector3 pos = transform.position;
+                pos.x = UnityEngine.Mathf.Lerp(transform.position.x, Npc_pos.position.x, TransDamping * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.y = UnityEngine.Mathf.Lerp(transform.position.y, Npc_pos.position.y, TransDamping * 12 * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.z = UnityEngine.Mathf.Lerp(transform.position.z, Npc_pos.position.z, TransDamping * UnityEngine.Time.deltaTime);
+                transform.position = pos;
+                pos = transform.position;
+                pos.x = transform.position.x + (Npc_pos.position.x - transform.position.x);
+                transform.position = pos;
+                pos = transform.position;
+                pos.z = transform.position.z + (Npc_pos.position.z - transform.position.z);
+                transform.position = pos;
+                NpcDirection_tmp = UnityEngine.Vector3.Normalize(Npc_pos.position - transform.position);
             }
             else
             {
-                UnityEngine.Vector3 Direction1 = UnityEngine.Vector3.Normalize(Npc_pos.position - ((UnityEngine.Component) this).transform.position);
-                NpcDirection_tmp = Direction1;
-                ((UnityEngine.Component) this).transform.Translate(Direction1 * TransDamping * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+                NpcDirection_tmp = UnityEngine.Vector3.Normalize(Npc_pos.position - transform.position);
+                transform.Translate(NpcDirection_tmp * TransDamping * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
             }
-            ((MixingCrossfade) ((UnityEngine.Component) this).GetComponent(typeof(MixingCrossfade))).NPCdirection = NpcDirection_tmp;
+            ((MixingCrossfade) GetComponent(typeof(MixingCrossfade))).NPCdirection = NpcDirection_tmp;
             yield return new UnityEngine.WaitForSeconds(0.15F);
         }
     }
