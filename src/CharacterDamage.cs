@@ -48,7 +48,7 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// same time.
 	/// </summary>
 	public float fade = 0f;
-	public UnityEngine.Color colorStart = (UnityEngine.Color)UnityEngine.Color.black;
+	public UnityEngine.Color colorStart = UnityEngine.Color.black;
 	public object emitflag;
 	public UnityEngine.GameObject shield;
 	public UnityEngine.GameObject explosionemit2;
@@ -68,15 +68,15 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 		this.mainCamera = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("CamObject/mainCamera"));
 		this.hitFilter = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("CamObject/mainCamera/effectCube_ripple"));
 		this.hitFilter_A = ((UnityEngine.GameObject)UnityEngine.GameObject.Find("CamObject/mainCamera/effectCube_blood"));
-		if((UnityEngine.Object)this.SmokeEmit != (UnityEngine.Object)null)
+		if(this.SmokeEmit != null)
 		{
 			this.SmokeEmit.enabled = false;
 		}
-		if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+		if(this.hitFilter != null)
 		{
 			this.hitFilter.renderer.enabled = false;
 		}
-		if((UnityEngine.Object)this.hitFilter_A != (UnityEngine.Object)null)
+		if(this.hitFilter_A != null)
 		{
 			this.hitFilter_A.renderer.enabled = false;
 		}
@@ -92,13 +92,13 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// craft's pose, and its children are matched to the live ones.
 	/// </summary>
 	public virtual void  Detonate (){
-		if((UnityEngine.Object)this.dieSound != (UnityEngine.Object)null)
+		if(this.dieSound != null)
 		{
 			UnityEngine.AudioSource.PlayClipAtPoint(this.dieSound, this.transform.position);
 		}
-		if((UnityEngine.Object)this.deadReplacement != (UnityEngine.Object)null)
+		if(this.deadReplacement != null)
 		{
-			UnityEngine.Transform dead = (UnityEngine.Transform)((UnityEngine.Transform)(UnityEngine.Object.Instantiate((UnityEngine.Object)this.deadReplacement, this.transform.position, this.transform.rotation)));
+			UnityEngine.Transform dead = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.deadReplacement, this.transform.position, this.transform.rotation);
 			CharacterDamage.CopyTransformsRecurse(this.transform, dead);
 		}
 	}
@@ -112,8 +112,8 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 		dst.position = src.position;
 		dst.rotation = src.rotation;
 		foreach (UnityEngine.Transform child  in dst) {
-			UnityEngine.Transform match = src.Find(((UnityEngine.Object)child).name);
-			if((UnityEngine.Object)match != (UnityEngine.Object)null)
+			UnityEngine.Transform match = src.Find(child.name);
+			if(match != null)
 			{
 				CharacterDamage.CopyTransformsRecurse(match, child);
 			}
@@ -132,7 +132,7 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 			// The craft's left axis in world space, dotted with the vector to the contact, is
 			// positive when the hit lands on the left side. For example, a contact 2 units to the
 			// left gives a positive dot and takes the left branch.
-			UnityEngine.Vector3 fwdLft = (UnityEngine.Vector3)this.transform.TransformDirection(UnityEngine.Vector3.left);
+			UnityEngine.Vector3 fwdLft = this.transform.TransformDirection(UnityEngine.Vector3.left);
 			if(this.hitFlag == 0)
 			{
 				this.hitFlag = 1;
@@ -151,30 +151,30 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 						{
 							if((this.hitPoints <= 300))
 							{
-								this.hitPoints = checked(this.hitPoints - 10);
+								this.hitPoints = this.hitPoints - 10;
 							}
 							else
 							{
-								this.hitPoints = checked(this.hitPoints - 10);
+								this.hitPoints = this.hitPoints - 10;
 							}
 						}
 						else
 						{
 							if((collisionInfo.gameObject.tag == "EnemyBulletL"))
 							{
-								this.hitPoints = checked(this.hitPoints - 30);
+								this.hitPoints = this.hitPoints - 30;
 							}
 						}
 					}
 					// The ripple overlay shows for 0.2 s, and that wait also gives
 					// Damagemeter.Update frames to copy the reduced hitPoints before the
 					// thresholds below read it.
-					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					if(this.hitFilter != null)
 					{
 						this.hitFilter.renderer.enabled = true;
 					}
-					yield return (object)new UnityEngine.WaitForSeconds(0.2f);
-					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					yield return new UnityEngine.WaitForSeconds(0.2f);
+					if(this.hitFilter != null)
 					{
 						this.hitFilter.renderer.enabled = false;
 					}
@@ -190,27 +190,27 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 						{
 							if((this.hitPoints <= 300))
 							{
-								this.hitPoints = checked(this.hitPoints - 10);
+								this.hitPoints = this.hitPoints - 10;
 							}
 							else
 							{
-								this.hitPoints = checked(this.hitPoints - 10);
+								this.hitPoints = this.hitPoints - 10;
 							}
 						}
 						else
 						{
 							if((collisionInfo.gameObject.tag == "EnemyBulletL"))
 							{
-								this.hitPoints = checked(this.hitPoints - 30);
+								this.hitPoints = this.hitPoints - 30;
 							}
 						}
 					}
-					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					if(this.hitFilter != null)
 					{
 						this.hitFilter.renderer.enabled = true;
 					}
-					yield return (object)new UnityEngine.WaitForSeconds(0.2f);
-					if((UnityEngine.Object)this.hitFilter != (UnityEngine.Object)null)
+					yield return new UnityEngine.WaitForSeconds(0.2f);
+					if(this.hitFilter != null)
 					{
 						this.hitFilter.renderer.enabled = false;
 					}
@@ -218,12 +218,12 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 				if((collisionInfo.contacts[0].point != null))
 				{
 					// Stored before shieldOn starts, so the shield effect spawns at this contact.
-					CharacterDamage.hit_Pos = (UnityEngine.Vector3)collisionInfo.contacts[0].point;
+					CharacterDamage.hit_Pos = collisionInfo.contacts[0].point;
 				}
-				this.Pl_health = checked(this.Pl_health - 1);
+				this.Pl_health = this.Pl_health - 1;
 				// With 5 lifebar textures the index stays within 0..4; from 0, the decrement to -1
 				// clamps back to 0.
-				this.Pl_health = ((int)(UnityEngine.Mathf.Clamp((float)this.Pl_health, (float)0, (float)checked(((int)(((System.Array)this.lifebar).Length)) - 1))));
+				this.Pl_health = (int)UnityEngine.Mathf.Clamp(this.Pl_health, 0, this.lifebar.Length - 1);
 				// The shield flash appears only while more than 300 points remain, e.g. at 310 but
 				// not at 300.
 				if(this.hitPoints > 300)
@@ -233,31 +233,31 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 				// These thresholds read the meter copy. At 150 or less smoke starts, at 100 or
 				// less the blood overlay plays, and at 0 or less the game-over flags are raised
 				// and Detonate runs. None of these effects is turned off here.
-				if(Damagemeter.damage <= 150f && (UnityEngine.Object)this.SmokeEmit != (UnityEngine.Object)null)
+				if(Damagemeter.damage <= 150f && this.SmokeEmit != null)
 				{
 					this.SmokeEmit.enabled = true;
 				}
-				if(Damagemeter.damage <= 100f && (UnityEngine.Object)this.hitFilter_A != (UnityEngine.Object)null)
+				if(Damagemeter.damage <= 100f && this.hitFilter_A != null)
 				{
 					this.hitFilter_A.renderer.enabled = true;
 					this.hitFilter_A.animation.Play("Camblood Animation");
 				}
-				if((Damagemeter.damage <= (float)0))
+				if((Damagemeter.damage <= 0))
 				{
 					moveairplane.DamageFull = 1;
 					moveairplane.gameover = 1;
 					this.Detonate();
 				}
-				if((UnityEngine.Object)this.explosionemit != (UnityEngine.Object)null)
+				if(this.explosionemit != null)
 				{
 					// The 1 s wait keeps hitFlag latched longer, because hitWait starts only after
 					// this block finishes.
-					UnityEngine.Object.Instantiate((UnityEngine.Object)this.explosionemit, (UnityEngine.Vector3)collisionInfo.contacts[0].point, this.transform.rotation);
-					if((UnityEngine.Object)this.deademit2 != (UnityEngine.Object)null)
+					UnityEngine.Object.Instantiate(this.explosionemit, collisionInfo.contacts[0].point, this.transform.rotation);
+					if(this.deademit2 != null)
 					{
-						UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, (UnityEngine.Vector3)collisionInfo.contacts[0].point, this.transform.rotation);
+						UnityEngine.Object.Instantiate(this.deademit2, collisionInfo.contacts[0].point, this.transform.rotation);
 					}
-					yield return (object)new UnityEngine.WaitForSeconds(1f);
+					yield return new UnityEngine.WaitForSeconds(1f);
 				}
 			}
 			// Runs for every qualifying collision, whether latched or not. A handled hit holds
@@ -278,7 +278,7 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual  System.Collections.IEnumerator  hitWait (){
 		yield return null;
-		yield return (object)new UnityEngine.WaitForSeconds(1f);
+		yield return new UnityEngine.WaitForSeconds(1f);
 		hitFlag = 0;
 	}
 	
@@ -288,22 +288,22 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual  System.Collections.IEnumerator  shieldOn (){
 		UnityEngine.Object shieldEmit = null;
-		if((UnityEngine.Object)this.deademit2 != (UnityEngine.Object)null)
+		if(this.deademit2 != null)
 		{
-			shieldEmit = UnityEngine.Object.Instantiate((UnityEngine.Object)this.deademit2, hit_Pos, this.transform.rotation);
+			shieldEmit = UnityEngine.Object.Instantiate(this.deademit2, hit_Pos, this.transform.rotation);
 		}
-		if((UnityEngine.Object)this.mahoulight != (UnityEngine.Object)null)
+		if(this.mahoulight != null)
 		{
 			this.mahoulight.enabled = true;
 		}
-		if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+		if(this.shield != null)
 		{
 			this.shield.active = true;
 		}
 		this.StartCoroutine_Auto(this.FadeIn());
-		yield return (object)new UnityEngine.WaitForSeconds(0.5f);
+		yield return new UnityEngine.WaitForSeconds(0.5f);
 		this.StartCoroutine_Auto(this.FadeOut());
-		if(shieldEmit != (UnityEngine.Object)null)
+		if(shieldEmit != null)
 		{
 			UnityEngine.Object.Destroy(shieldEmit);
 		}
@@ -315,23 +315,23 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	/// so it takes about 36 steps, roughly 3.6 s.
 	/// </summary>
 	public virtual  System.Collections.IEnumerator  FadeIn (){
-		if((UnityEngine.Object)this.mahoulight != (UnityEngine.Object)null)
+		if(this.mahoulight != null)
 		{
 			this.mahoulight.enabled = true;
 		}
-		if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+		if(this.shield != null)
 		{
 			this.shield.active = true;
 		}
 		while((this.fade < 0.6f))
 		{
-			this.fade = (float)(this.fade + UnityEngine.Time.deltaTime / this.durationFade);
-			UnityEngine.Color colorSt = (UnityEngine.Color)new UnityEngine.Color((float)(this.fade / 2), (float)(this.fade / 2), (float)(this.fade), (float)(this.fade));
-			if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+			this.fade = this.fade + UnityEngine.Time.deltaTime / this.durationFade;
+			UnityEngine.Color colorSt = new UnityEngine.Color(this.fade / 2, this.fade / 2, this.fade, this.fade);
+			if(this.shield != null)
 			{
 				this.shield.renderer.material.SetColor("_TintColor", colorSt);
 			}
-			yield return (object)new UnityEngine.WaitForSeconds(0.1f);
+			yield return new UnityEngine.WaitForSeconds(0.1f);
 		}
 		this.fade = 0.5f;
 	}
@@ -344,21 +344,21 @@ public class CharacterDamage : UnityEngine.MonoBehaviour
 	public virtual  System.Collections.IEnumerator  FadeOut (){
 		while((this.fade > 0))
 		{
-			this.fade = (float)(this.fade - UnityEngine.Time.deltaTime / this.durationFade1);
-			UnityEngine.Color colorSt = (UnityEngine.Color)new UnityEngine.Color((float)(this.fade), (float)(this.fade), (float)(this.fade), (float)(this.fade));
-			if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+			this.fade = this.fade - UnityEngine.Time.deltaTime / this.durationFade1;
+			UnityEngine.Color colorSt = new UnityEngine.Color(this.fade, this.fade, this.fade, this.fade);
+			if(this.shield != null)
 			{
 				this.shield.renderer.material.SetColor("_TintColor", colorSt);
 			}
-			yield return (object)new UnityEngine.WaitForSeconds(0.1f);
+			yield return new UnityEngine.WaitForSeconds(0.1f);
 		}
-		if((UnityEngine.Object)this.mahoulight != (UnityEngine.Object)null)
+		if(this.mahoulight != null)
 		{
 			this.mahoulight.enabled = false;
 		}
 		// Reset to exactly 0 because the loop can end slightly below zero.
 		this.fade = 0;
-		if((UnityEngine.Object)this.shield != (UnityEngine.Object)null)
+		if(this.shield != null)
 		{
 			this.shield.active = false;
 		}

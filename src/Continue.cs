@@ -12,14 +12,13 @@ public class Continue : UnityEngine.MonoBehaviour
 	
 	
 	public virtual  void  OnGUI (){
-		bool ON = true;
 		UnityEngine.GUI.skin = this.mainskin;
 		UnityEngine.GUI.contentColor = UnityEngine.Color.white;
-		if(Continue.ContinueFlg == ON)
+		if(Continue.ContinueFlg)
 		{
 			// Centred horizontally: a 320-wide label at width/2 - 160, e.g. x = 480 on a 1280-wide
 			// screen, placed 60 above the vertical middle.
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked((int)((UnityEngine.Screen.width) / 2) - 160)), (float)(checked((int)((UnityEngine.Screen.height) / 2) - 60)), 320f, 32f), "Continue Y or N");
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 160, UnityEngine.Screen.height / 2 - 60, 320f, 32f), "Continue Y or N");
 			// OnGUI can run several times per frame while GetKeyDown stays true for that whole
 			// frame, so clearing ContinueFlg stops the answer from being handled twice.
 			if((UnityEngine.Input.GetKeyDown("y")))
@@ -33,7 +32,7 @@ public class Continue : UnityEngine.MonoBehaviour
 				// saved totals.
 				Result_score.Total_Score = (int)Result_score.Total_ScoreTMP;
 				moveairplane.Total_Score = (int)moveairplane.Total_ScoreTMP;
-				UnityEngine.Object.Destroy((UnityEngine.Object)this);
+				UnityEngine.Object.Destroy(this);
 			}
 			else
 			{
@@ -44,7 +43,7 @@ public class Continue : UnityEngine.MonoBehaviour
 					UnityEngine.Application.LoadLevel("strike_w_gameover");
 					moveairplane.stageclear = 0;
 					moveairplane.gameover = 0;
-					UnityEngine.Object.Destroy((UnityEngine.Object)this);
+					UnityEngine.Object.Destroy(this);
 				}
 			}
 		}

@@ -9,7 +9,7 @@ public class CopyValue : UnityEngine.MonoBehaviour
 	
 	
 	public virtual  void  Awake (){
-		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)this);
+		UnityEngine.Object.DontDestroyOnLoad(this);
 	}
 	
 	public virtual void Main (){

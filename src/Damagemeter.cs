@@ -42,25 +42,25 @@ public class Damagemeter : UnityEngine.MonoBehaviour
 		// a 1920x1080 screen.
 		if(Damagemeter.damage <= 9)
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked(UnityEngine.Screen.width - 120 )), (float)(checked((UnityEngine.Screen.height) - 144 + 78)), 128f, 32f), "000" + damage);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 120, UnityEngine.Screen.height - 144 + 78, 128f, 32f), "000" + damage);
 		}
 		else
 		{
 			if(Damagemeter.damage > 9 && Damagemeter.damage <= 99)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked((UnityEngine.Screen.width) - 120  )), (float)(checked(((UnityEngine.Screen.height) - 144) + 78)), 128f, 32f), "00" + damage);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 120, UnityEngine.Screen.height - 144 + 78, 128f, 32f), "00" + damage);
 			}
 			else
 			{
 				if(Damagemeter.damage > 99 && Damagemeter.damage <= 999)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked(((UnityEngine.Screen.width) - 120))), (float)(checked(((UnityEngine.Screen.height) - 144) + 78)), 128f, 32f), "0" + damage);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 120, UnityEngine.Screen.height - 144 + 78, 128f, 32f), "0" + damage);
 				}
 				else
 				{
 					if(Damagemeter.damage > 999)
 					{
-						UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked((((UnityEngine.Screen.width) - 120) ))), (float)(checked(((UnityEngine.Screen.height) - 144) + 78)), 128f, 32f), damage + string.Empty);
+						UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 120, UnityEngine.Screen.height - 144 + 78, 128f, 32f), damage + string.Empty);
 					}
 				}
 			}
