@@ -94,7 +94,6 @@ public class MixingCrossfade : MonoBehaviour
 
     public virtual void Update()
     {
-        bool dontShotOn = true;
         if (RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, PlayerNumber) && magicFlag == 0)
         {
             if (!(Input.GetAxis("Horizontal") <= 0.03f))
@@ -133,7 +132,7 @@ public class MixingCrossfade : MonoBehaviour
             if (animmode == 0) StartCoroutine(animmodeCheck());
             if (Input.GetButtonDown("Fire5"))
             {
-                if (dontShot == dontShotOn && RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, 10)) Attack(attackCue);
+                if (dontShot && RuntimeServices.EqualityOperator(SelectCharacter.StartPlayer, 10)) Attack(attackCue);
 
                 if (!dontShot)
                 {
@@ -289,9 +288,7 @@ public class MixingCrossfade : MonoBehaviour
 
     public virtual IEnumerator LateCrossFade(object Type)
     {
-        object clipName = Type;
-        if (!(clipName is string)) clipName = RuntimeServices.Coerce(clipName, typeof(string));
-        animation.CrossFade((string)clipName);
+        animation.CrossFade((string)Type);
         yield return new WaitForSeconds(1f);
         hitR = 0;
         hitL = 0;
@@ -331,12 +328,12 @@ public class MixingCrossfade : MonoBehaviour
         if (RuntimeServices.EqualityOperator(Cue, 0))
         {
             animation.CrossFadeQueued("attack1", 0.1f, QueueMode.PlayNow);
-            attackCue = checked(attackCue + 1);
+            attackCue = attackCue + 1;
         }
         else if (RuntimeServices.EqualityOperator(Cue, 1))
         {
             animation.CrossFadeQueued("attack2", 0.1f, QueueMode.PlayNow);
-            attackCue = checked(attackCue + 1);
+            attackCue = attackCue + 1;
         }
         else
         {

@@ -69,12 +69,12 @@ public class MixingCrossfade_charselect : MonoBehaviour
 		{
 			// The dead zone is 0.03: a Horizontal of 0.5 fades in tr_left, -0.5 fades in tr_right,
 			// and values between -0.03 and 0.03 trigger neither.
-			if (!((double)Input.GetAxis("Horizontal") <= 0.029999999701976776))
+			if (!(Input.GetAxis("Horizontal") <= 0.03f))
 			{
 				animation.CrossFade("tr_left");
 			}
 			
-			if (!((double)Input.GetAxis("Horizontal") >= -0.029999999701976776))
+			if (!(Input.GetAxis("Horizontal") >= -0.03f))
 			{
 				animation.CrossFade("tr_right");
 			}
@@ -82,17 +82,17 @@ public class MixingCrossfade_charselect : MonoBehaviour
 			// Example: a Vertical of -0.5 passes this test and the tr_trnade1 test when speed
 			// truncated to int is under 600. It also passes the magnitude test, which picks run
 			// below 600 and tr_dnA from 600 up.
-			if (!((double)Input.GetAxis("Vertical") >= -0.10000000149011612))
+			if (!(Input.GetAxis("Vertical") >= -0.1f))
 			{
 				animation.CrossFade("tr_up");
 			}
 			
-			if (!((double)Input.GetAxis("Vertical") >= -0.10000000149011612) && !((int)moveairplane.speed >= 600))
+			if (!(Input.GetAxis("Vertical") >= -0.1f) && !((int)moveairplane.speed >= 600))
 			{
 				animation.CrossFade("tr_trnade1");
 			}
 			
-			if (!((double)Mathf.Abs(Input.GetAxis("Vertical")) <= 0.10000000149011612))
+			if (!(Mathf.Abs(Input.GetAxis("Vertical")) <= 0.1f))
 			{
 				if (!((int)moveairplane.speed >= 600))
 				{
@@ -144,22 +144,22 @@ public class MixingCrossfade_charselect : MonoBehaviour
 				// each of run, tr_left, tr_right and tr_up whose weight exceeds 0.1, and if tr_up
 				// doesn't, shoot is queued again.
 				animation.CrossFadeQueued("shoot", 0.3f, QueueMode.PlayNow);
-				if (!((double)animation["run"].weight <= 0.10000000149011612))
+				if (!(animation["run"].weight <= 0.1f))
 				{
 					animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 				}
 				
-				if (!((double)animation["tr_left"].weight <= 0.10000000149011612))
+				if (!(animation["tr_left"].weight <= 0.1f))
 				{
 					animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 				}
 				
-				if (!((double)animation["tr_right"].weight <= 0.10000000149011612))
+				if (!(animation["tr_right"].weight <= 0.1f))
 				{
 					animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 				}
 				
-				if (!((double)animation["tr_up"].weight <= 0.10000000149011612))
+				if (!(animation["tr_up"].weight <= 0.1f))
 				{
 					animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 				}
@@ -187,27 +187,27 @@ public class MixingCrossfade_charselect : MonoBehaviour
 		{
 			if (moveairplane.attackMode == 0)
 			{
-				if (!((double)Input.GetAxis("Horizontal") <= 0.029999999701976776))
+				if (!(Input.GetAxis("Horizontal") <= 0.03f))
 				{
 					animation.CrossFade("tr_left");
 				}
 				
-				if (!((double)Input.GetAxis("Horizontal") >= -0.029999999701976776))
+				if (!(Input.GetAxis("Horizontal") >= -0.03f))
 				{
 					animation.CrossFade("tr_right");
 				}
 				
-				if (!((double)Input.GetAxis("Vertical") >= -0.10000000149011612))
+				if (!(Input.GetAxis("Vertical") >= -0.1f))
 				{
 					animation.CrossFade("tr_up");
 				}
 				
-				if (!((double)Input.GetAxis("Vertical") >= -0.10000000149011612) && !((int)moveairplane.speed >= 600))
+				if (!(Input.GetAxis("Vertical") >= -0.1f) && !((int)moveairplane.speed >= 600))
 				{
 					animation.CrossFade("tr_trnade1");
 				}
 				
-				if (!((double)Mathf.Abs(Input.GetAxis("Vertical")) <= 0.10000000149011612))
+				if (!(Mathf.Abs(Input.GetAxis("Vertical")) <= 0.1f))
 				{
 					if (!((int)moveairplane.speed >= 600))
 					{
@@ -252,22 +252,22 @@ public class MixingCrossfade_charselect : MonoBehaviour
 				if (Input.GetButtonDown("Fire5"))
 				{
 					animation.CrossFadeQueued("shoot", 0.3f, QueueMode.PlayNow);
-					if (!((double)animation["run"].weight <= 0.10000000149011612))
+					if (!(animation["run"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_left"].weight <= 0.10000000149011612))
+					if (!(animation["tr_left"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_right"].weight <= 0.10000000149011612))
+					if (!(animation["tr_right"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_up"].weight <= 0.10000000149011612))
+					if (!(animation["tr_up"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
@@ -289,27 +289,27 @@ public class MixingCrossfade_charselect : MonoBehaviour
 			{
 				// NPCdirection uses the same thresholds as the axes, but only a y above 0.1
 				// selects run or tr_dnA, not the absolute value.
-				if (!((double)NPCdirection.x <= 0.029999999701976776))
+				if (!(NPCdirection.x <= 0.03f))
 				{
 					animation.CrossFade("tr_left");
 				}
 				
-				if (!((double)NPCdirection.x >= -0.029999999701976776))
+				if (!(NPCdirection.x >= -0.03f))
 				{
 					animation.CrossFade("tr_right");
 				}
 				
-				if (!((double)NPCdirection.y >= -0.10000000149011612))
+				if (!(NPCdirection.y >= -0.1f))
 				{
 					animation.CrossFade("tr_up");
 				}
 				
-				if (!((double)NPCdirection.y >= -0.10000000149011612) && !((int)moveairplane.speed >= 600))
+				if (!(NPCdirection.y >= -0.1f) && !((int)moveairplane.speed >= 600))
 				{
 					animation.CrossFade("tr_trnade1");
 				}
 				
-				if (!((double)NPCdirection.y <= 0.10000000149011612))
+				if (!(NPCdirection.y <= 0.1f))
 				{
 					if (!((int)moveairplane.speed >= 600))
 					{
@@ -356,22 +356,22 @@ public class MixingCrossfade_charselect : MonoBehaviour
 				if (this.Shotflag == 1)
 				{
 					animation.CrossFadeQueued("shoot", 0.3f, QueueMode.PlayNow);
-					if (!((double)animation["run"].weight <= 0.10000000149011612))
+					if (!(animation["run"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_left"].weight <= 0.10000000149011612))
+					if (!(animation["tr_left"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_right"].weight <= 0.10000000149011612))
+					if (!(animation["tr_right"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
 					
-					if (!((double)animation["tr_up"].weight <= 0.10000000149011612))
+					if (!(animation["tr_up"].weight <= 0.1f))
 					{
 						animation.CrossFadeQueued("shootUpperBody", 0.3f, QueueMode.PlayNow);
 					}
