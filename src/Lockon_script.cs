@@ -58,15 +58,13 @@ public class Lockon_script : MonoBehaviour
 	
 	public virtual IEnumerator checkCrosshair()
 	{
-		bool aflgs = true;
-		
 		Vector3 screenPos = default(Vector3);
 		Vector2 viewportPos = default(Vector2);
 		if(crosshair)
 		{
 			// Auto-aim off with no target also takes AimTarget, so the nearest-enemy search runs
 			// only once some target is already held.
-			if(autoAimFlg == aflgs || targetEnemy == null)
+			if(autoAimFlg || targetEnemy == null)
 				targetEnemy = AimTarget;
 			else
 			{
@@ -74,7 +72,7 @@ public class Lockon_script : MonoBehaviour
 			float maxProximity = maxTargetDistance;
 			GameObject[] blips = GameObject.FindGameObjectsWithTag("Enemy");
 			int i = 0;
-			int blipCnt = (int) (blips.Length);
+			int blipCnt = blips.Length;
 
 			for( ; i < blipCnt; i = i + 1)
 			{

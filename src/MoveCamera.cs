@@ -14,11 +14,11 @@ public class MoveCamera : MonoBehaviour
 		this.currentWaypoint = 0;
 		MoveCamera.MoveCamera_flg = 0;
 		this.target = (Transform)UnityScript.Lang.UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform");
-		if (((System.Array)(waypoints)).Length > 0)
+		if (waypoints.Length > 0)
 		{
 			camera.transform.position = waypoints[this.currentWaypoint].transform.position;
 			camera.transform.rotation = waypoints[this.currentWaypoint].transform.rotation;
-			this.currentWaypoint = checked(this.currentWaypoint + 1);
+			this.currentWaypoint = this.currentWaypoint + 1;
 			this.timeAtLastWaypoint = Time.time;
 		}
 		
@@ -33,25 +33,22 @@ public class MoveCamera : MonoBehaviour
 	{
 		if (MoveCamera.MoveCamera_flg != 0)
 		{
-			if (((System.Array)(waypoints)).Length > this.currentWaypoint)
+			if (waypoints.Length > this.currentWaypoint)
 			{
-				float t;
 				// waypointsTime is indexed by the destination waypoint. For example, 2 seconds
 				// into a 4-second leg gives t = 0.5.
-				t = (Time.time - this.timeAtLastWaypoint) / (float)waypointsTime[this.currentWaypoint];
+				float t = (Time.time - this.timeAtLastWaypoint) / waypointsTime[this.currentWaypoint];
 				t = Mathf.Clamp01(t);
-				Transform prevMark;
-				prevMark = waypoints[checked(this.currentWaypoint - 1)].transform;
-				Transform nextMark;
-				nextMark = waypoints[this.currentWaypoint].transform;
+				Transform prevMark = waypoints[this.currentWaypoint - 1].transform;
+				Transform nextMark = waypoints[this.currentWaypoint].transform;
 				camera.transform.position = Vector3.Lerp(prevMark.position, nextMark.position, t);
 				camera.transform.rotation = Quaternion.Lerp(prevMark.rotation, nextMark.rotation, t);
 				// camera.transform is this same transform, so LookAt replaces the blended rotation
 				// on every frame.
 				transform.LookAt(this.target);
-				if (!((double)t < 1.0))
+				if (!(t < 1f))
 				{
-					this.currentWaypoint = checked(this.currentWaypoint + 1);
+					this.currentWaypoint = this.currentWaypoint + 1;
 					this.timeAtLastWaypoint = Time.time;
 				}
 				

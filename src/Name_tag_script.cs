@@ -35,26 +35,26 @@ public class Name_tag_script : MonoBehaviour
     public static Transform target12;
     public Name_tag_script()
     {
-        this.maxTargetDistance = (float)1000;
+        this.maxTargetDistance = 1000;
     }
 
     public static int tagFlag = 1;
     // Move tags out of inital position
     public virtual void Awake()
     {
-        this.Nametag.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag1.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag2.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag3.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag4.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag5.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag6.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag7.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag8.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag9.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag10.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag11.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-        this.Nametag12.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
+        this.Nametag.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag1.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag2.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag3.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag4.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag5.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag6.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag7.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag8.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag9.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag10.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag11.transform.position = new Vector3(-1000, -1000, -1000);
+        this.Nametag12.transform.position = new Vector3(-1000, -1000, -1000);
 
         //Disable nametags
 
@@ -74,12 +74,12 @@ public class Name_tag_script : MonoBehaviour
     }
     public virtual void Start()
     {
-        GameObject[] objects7 = GameObject.FindGameObjectsWithTag("Enemytag");
-        for (int loop_index7 = 0; loop_index7 < objects7.Length; loop_index7++)
+        GameObject[] enemyTags = GameObject.FindGameObjectsWithTag("Enemytag");
+        for (int i = 0; i < enemyTags.Length; i++)
         {
-            Rect inset = objects7[loop_index7].guiTexture.pixelInset;
+            Rect inset = enemyTags[i].guiTexture.pixelInset;
             inset.x = -3000;
-            objects7[loop_index7].guiTexture.pixelInset = inset;
+            enemyTags[i].guiTexture.pixelInset = inset;
         }
     }
     public virtual void Update()
@@ -160,19 +160,19 @@ public class Name_tag_script : MonoBehaviour
         {
             if (tagFlag == 0)
             {
-                this.Nametag.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag1.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag2.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag3.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag4.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag5.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag6.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag7.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag8.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag9.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag10.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag11.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
-                this.Nametag12.transform.position = new Vector3((float)-1000, (float)-1000, (float)-1000);
+                this.Nametag.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag1.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag2.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag3.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag4.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag5.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag6.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag7.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag8.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag9.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag10.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag11.transform.position = new Vector3(-1000, -1000, -1000);
+                this.Nametag12.transform.position = new Vector3(-1000, -1000, -1000);
             }
         }
     }

@@ -14,9 +14,7 @@ public class en : MonoBehaviour
 	{
 		GameObject enemy = GameObject.FindWithTag("Enemy");
 		if (!enemy) return;
-		object ref_ = SelectCharacter.currentPlayer;
-		if (!(ref_ is GameObject)) ref_ = (GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(ref_, typeof(GameObject));
-		GameObject player = (GameObject)ref_;
+		GameObject player = (GameObject)SelectCharacter.currentPlayer;
 		Vector3 pattern = new Vector3(transform.position.x + (enemy.transform.position.x - player.transform.position.x), transform.position.y + (enemy.transform.position.z - player.transform.position.z), transform.position.z).normalized;
 		transform.Rotate(pattern * Time.deltaTime);
 		Quaternion rotX = transform.rotation;

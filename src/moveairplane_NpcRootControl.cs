@@ -42,7 +42,7 @@ public class moveairplane_NpcRootControl : MonoBehaviour
 	public virtual void Update()
 	{
 		if (RuntimeServices.ToBool(SelectCharacter.currentPlayer))
-		{ object r = UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform"); if (!(r is Transform)) r = RuntimeServices.Coerce(r, typeof(Transform)); PlayerTrans = (Transform)r; }
+			PlayerTrans = (Transform)UnityRuntimeServices.GetProperty(SelectCharacter.currentPlayer, "transform");
 		if (PlayerTrans) StartCoroutine(TransNPC());
 	}
 

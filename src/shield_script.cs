@@ -27,7 +27,7 @@ public class shield_script : MonoBehaviour
 		shield_on = 0;
 		renderer.material.SetColor("_TintColor", colorStart);
 		mahoulight.enabled = false;
-		if ((bool)shield)
+		if (shield)
 			shield.active = false;
 	}
 
@@ -35,10 +35,10 @@ public class shield_script : MonoBehaviour
 	{
 		if (Equals(shield_on, 1))
 		{
-			if ((bool)explosionemit)
+			if (explosionemit)
 				Object.Instantiate(explosionemit, CharacterDamage.hit_Pos, transform.rotation);
 			mahoulight.enabled = true;
-			if ((bool)shield)
+			if (shield)
 				shield.active = true;
 			StartCoroutine(FadeIn());
 			shield_on = 0;
@@ -48,7 +48,7 @@ public class shield_script : MonoBehaviour
 			StartCoroutine(FadeOut());
 			emitflag = 0;
 			mahoulight.enabled = false;
-			if ((bool)shield)
+			if (shield)
 				shield.active = false;
 			shield_on = 0;
 		}

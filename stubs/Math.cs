@@ -21,6 +21,7 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
+		public const float Rad2Deg = 57.29578f;
 
 		public static float Abs(float f) { return Math.Abs(f); }
 
