@@ -81,7 +81,6 @@ public class Ranking : MonoBehaviour
 
     public virtual void InsertData(int[] aiData, int iSize, int iInsertData, bool down)
     {
-        bool isTrue = true;
         int mid = 0;
         int high = iSize - 1;
         int low = 0;
@@ -93,7 +92,7 @@ public class Ranking : MonoBehaviour
                 low = mid;
                 break;
             }
-            if ((down == isTrue && iInsertData < aiData[mid]) || (!down && iInsertData > aiData[mid]))
+            if ((down && iInsertData < aiData[mid]) || (!down && iInsertData > aiData[mid]))
             {
                 low = mid + 1;
             }
@@ -185,19 +184,19 @@ public class Ranking : MonoBehaviour
         GUI.contentColor = Color.white;
         GUI.Label(new Rect((float)((Screen.width / 2) - 340), 660f, 128f, 32f), "7TH");
         GUI.contentColor = Color.white;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 300f, 164f, 32f), RuntimeServices.op_Addition("", Score[0]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 300f, 164f, 32f), "" + Score[0]);
         GUI.contentColor = new Color(0.8f, 0.9f, 1f);
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 360f, 164f, 32f), RuntimeServices.op_Addition("", Score[1]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 360f, 164f, 32f), "" + Score[1]);
         GUI.contentColor = Color.white;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 420f, 164f, 32f), RuntimeServices.op_Addition("", Score[2]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 420f, 164f, 32f), "" + Score[2]);
         GUI.contentColor = new Color(0.8f, 0.9f, 1f);
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 480f, 164f, 32f), RuntimeServices.op_Addition("", Score[3]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 480f, 164f, 32f), "" + Score[3]);
         GUI.contentColor = Color.white;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 540f, 164f, 32f), RuntimeServices.op_Addition("", Score[4]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 540f, 164f, 32f), "" + Score[4]);
         GUI.contentColor = new Color(0.8f, 0.9f, 1f);
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 600f, 164f, 32f), RuntimeServices.op_Addition("", Score[5]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 600f, 164f, 32f), "" + Score[5]);
         GUI.contentColor = Color.white;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 660f, 164f, 32f), RuntimeServices.op_Addition("", Score[6]));
+        GUI.Label(new Rect((float)((Screen.width / 2) - 164), 660f, 164f, 32f), "" + Score[6]);
         GUI.contentColor = Color.white;
         GUI.Label(new Rect((float)((Screen.width / 2) + 60), 300f, 164f, 32f), Name[0]);
         GUI.contentColor = new Color(0.8f, 0.9f, 1f);
@@ -230,9 +229,6 @@ public class Ranking : MonoBehaviour
 
     public virtual int RankDataSet()
     {
-        int length = 0;
-        int[] iss = null;
-        int data = 0;
         Score[0] = PlayerPrefs.GetInt("Score1", Score[0]);
         Name[0] = PlayerPrefs.GetString("Name1", Name[0]);
         Class[0] = PlayerPrefs.GetString("Class1", Class[0]);
@@ -254,9 +250,7 @@ public class Ranking : MonoBehaviour
         Score[6] = PlayerPrefs.GetInt("Score7", Score[6]);
         Name[6] = PlayerPrefs.GetString("Name7", Name[6]);
         Class[6] = PlayerPrefs.GetString("Class7", Class[6]);
-        length = UnityScript.Lang.Extensions.get_length(Score);
-        iss = Score;
-        data = moveairplane.Total_Score;
+        int data = moveairplane.Total_Score;
         int insertPos = 7;
         for (int i = 6; i >= 0; i--)
         {
@@ -306,35 +300,34 @@ public class Ranking : MonoBehaviour
         int length = UnityScript.Lang.Extensions.get_length(this.TextMeshs);
         for (int index = 0; index < length; index++)
         {
-            int rank = 0;
-            rank = index + 1;
+            int rank = index + 1;
             if (rank == 1)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "ST"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "ST" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 2)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "ND"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "ND" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 3)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "RD"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "RD" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 4)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "TH"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "TH" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 5)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "TH"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "TH" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 6)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "TH"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "TH" + "  " + Score[index] + " " + Name[index] + " ";
             }
             if (rank == 7)
             {
-                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("", rank), "TH"), "  "), Score[index]), " "), Name[index]), " ");
+                ((TextMesh) this.TextMeshs[index].GetComponent(typeof(TextMesh))).text = rank + "TH" + "  " + Score[index] + " " + Name[index] + " ";
             }
         }
     }

@@ -52,10 +52,9 @@ public class Result_score : MonoBehaviour
             ScoreTMP = moveairplane.Total_Score;
             this.StageEndA = 1;
         }
-        Rect rect1 = new Rect((float)((Screen.width / 2) + 96), 300f, 160f, 32f);
-        UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[] { rect1, RuntimeServices.InvokeBinaryOperator("op_Addition", "00", ScoreTMP) }, typeof(MonoBehaviour));
+        GUI.Label(new Rect((float)((Screen.width / 2) + 96), 300f, 160f, 32f), "00" + ScoreTMP);
         int hitRatio = (int) Mathf.Clamp((float)((Totalhits / TotalShotNum) * 100f), 0f, 100f);
-        GUI.Label(new Rect((float)((Screen.width / 2) + 112), 360f, 160f, 32f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", hitRatio), "%"));
+        GUI.Label(new Rect((float)((Screen.width / 2) + 112), 360f, 160f, 32f), "    " + hitRatio + "%");
         if (moveairplane.Total_Score > 20000)
         {
             GUI.Label(new Rect((float)((Screen.width / 2) + 32), 420f, 320f, 32f), "   General");
@@ -88,14 +87,13 @@ public class Result_score : MonoBehaviour
         }
         Copytime = (int) TimeLeft.bossTimer;
         GUI.Label(new Rect((float)((Screen.width / 2) + 96), 480f, 160f, 32f), "00" + ((Copytime * 100)));
-        Total_Score = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", moveairplane.Total_Score + (hitRatio * 100), this.Rankscore), Copytime * 100));
+        Total_Score = moveairplane.Total_Score + (hitRatio * 100) + (int)this.Rankscore + Copytime * 100;
         if (this.StageEnd == 0)
         {
             Total_ScoreTMP = Total_Score;
             this.StageEnd = 1;
         }
-        Rect rect2 = new Rect((float)((Screen.width / 2) + 96), 540f, 160f, 32f);
-        UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[] { rect2, RuntimeServices.InvokeBinaryOperator("op_Addition", "0", Total_ScoreTMP) }, typeof(MonoBehaviour));
+        GUI.Label(new Rect((float)((Screen.width / 2) + 96), 540f, 160f, 32f), "0" + Total_ScoreTMP);
     }
 
     public virtual void Start()

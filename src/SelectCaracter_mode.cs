@@ -83,8 +83,8 @@ public class SelectCaracter_mode : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		}
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.normal.background = this.backdrop;
+		GUIStyle style = new GUIStyle();
+		style.normal.background = this.backdrop;
 		UnityRuntimeServices.Invoke(typeof(GUI), "Label", (new object[]
 		{
 			new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 280f, 240f),
@@ -134,15 +134,14 @@ public class SelectCaracter_mode : MonoBehaviour
 		SelectCharacter.selectPlayerNum = SelectCaracter_mode.selectNum;
 		if (this.isLoading)
 		{
-			gUIStyle.normal.background = this.backdrop_LOAD;
-			GUI.Label(new Rect((float)((Screen.width - Screen.height * 2) * 0), (float)0, (float)Screen.height * 1.33F, (float)Screen.height), string.Empty, gUIStyle);
+			style.normal.background = this.backdrop_LOAD;
+			GUI.Label(new Rect((float)((Screen.width - Screen.height * 2) * 0), (float)0, (float)Screen.height * 1.33F, (float)Screen.height), string.Empty, style);
 			GUI.Label(new Rect((float)(Screen.width / 2 - 110), (float)(Screen.height / 2 - 60), 400f, 70f), "Loading...", "mainMenuTitle");
 		}
 	}
 	
 	public virtual IEnumerator Getkeycheck()
 	{
-		bool ub = true;
 		if (Input.GetKeyDown(KeyCode.UpArrow))
 		{
 			this.CurrentSelectNum++;
@@ -166,10 +165,10 @@ public class SelectCaracter_mode : MonoBehaviour
 		{
 			if (SelectCaracter_mode.Num < 3)
 			{
-				if (this.selectFlag[CharSelectSmoothFollow.CurrentSelect + 1] == ub)
+				if (this.selectFlag[CharSelectSmoothFollow.CurrentSelect + 1])
 				{
 					SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] = CharSelectSmoothFollow.CurrentSelect + 1;
-					Debug.Log(RuntimeServices.op_Addition("character2=", CharSelectSmoothFollow.CurrentSelect));
+					Debug.Log("character2=" + CharSelectSmoothFollow.CurrentSelect);
 					if (SelectCaracter_mode.Num == 0)
 					{
 						Rect rect = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
@@ -222,7 +221,7 @@ public class SelectCaracter_mode : MonoBehaviour
 			{
 				if (SelectCaracter_mode.Num > 0)
 				{
-					Debug.Log(RuntimeServices.op_Addition("Num=", SelectCaracter_mode.Num));
+					Debug.Log("Num=" + SelectCaracter_mode.Num);
 					SelectCaracter_mode.Num--;
 				}
 				Rect rect7 = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
@@ -239,20 +238,20 @@ public class SelectCaracter_mode : MonoBehaviour
 	
 	public virtual void RndCharSelect()
 	{
-		int num = 3;
-		for (; num < 11; num++)
+		int slot = 3;
+		for (; slot < 11; slot++)
 		{
-			int num2;
+			int character;
 			for (;;)
 			{
-				num2 = UnityEngine.Random.Range(1, 14);
-				if (this.selectFlag[num2])
+				character = UnityEngine.Random.Range(1, 14);
+				if (this.selectFlag[character])
 				{
 					break;
 				}
 			}
-			SelectCharacter.PlayerNumber[num] = num2;
-			this.selectFlag[num2] = false;
+			SelectCharacter.PlayerNumber[slot] = character;
+			this.selectFlag[character] = false;
 		}
 	}
 	

@@ -46,7 +46,7 @@ public class SelectCharacter : MonoBehaviour
 
             //for文でぐるぐる
             for (int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, selectPlayerNum));
-                i = (int) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", i, 1), typeof(int)))
+                i++)
             {
                 if (PlayerNumber[i] != -1)
                     playerFlag[PlayerNumber[i] - 1] = true;

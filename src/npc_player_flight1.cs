@@ -142,10 +142,10 @@ public class npc_player_flight1 : MonoBehaviour
 			if (count > 0)
 			{
 				avoidPush /= (float)count;
-				toAvg = (object)(avgPoint / (float)count - myPosition);
+				toAvg = avgPoint / (float)count - myPosition;
 			}
 			else
-				toAvg = (object)Vector3.zero;
+				toAvg = Vector3.zero;
 			forceV = origin.position + target.offset - myPosition;
 			forceDist = forceV.magnitude;
 			strength = forceDist / toOriginRange;
@@ -158,22 +158,22 @@ public class npc_player_flight1 : MonoBehaviour
 			wantedVel += randomPush * Time.deltaTime;
 			wantedVel += originPush * Time.deltaTime;
 			wantedVel += avoidPush * Time.deltaTime;
-			wantedVel = (Vector3)(object)RuntimeServices.InvokeBinaryOperator("op_Addition", (object)wantedVel, (object)RuntimeServices.InvokeBinaryOperator("op_Multiply", (object)RuntimeServices.InvokeBinaryOperator("op_Multiply", (object)UnityRuntimeServices.GetProperty(toAvg, "normalized"), (object)gravity), (object)Time.deltaTime));
+			wantedVel += ((Vector3)toAvg).normalized * gravity * Time.deltaTime;
 			wantedVel = new Vector3(wantedVel.x * 1.05f, wantedVel.y, wantedVel.z);
-			wantedVel.y = Mathf.Clamp(wantedVel.y, (float)0, (float)50);
-			diff = (object)transformComponent.InverseTransformDirection(wantedVel - velocity).normalized;
+			wantedVel.y = Mathf.Clamp(wantedVel.y, 0, 50);
+			diff = transformComponent.InverseTransformDirection(wantedVel - velocity).normalized;
 			bank = Mathf.Lerp(bank, RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(diff, "x")), Time.deltaTime * 2f);
 			velocity = Vector3.RotateTowards(velocity, wantedVel, turnSpeed * Time.deltaTime, 100f);
 			float dist1 = Vector3.Distance(trans_root.position, transform.position);
 			if (dist1 > farLimit)
 			{
-				velociy = (object)Vector3.Normalize(trans_root.position - transform.position);
+				velociy = Vector3.Normalize(trans_root.position - transform.position);
 				TransDamping = 2.5f;
 			}
 			else
 			if (dist1 <= farLimit && dist1 >= 50f)
 			{
-				velociy = (object)Vector3.Normalize(trans_root.position - transform.position);
+				velociy = Vector3.Normalize(trans_root.position - transform.position);
 				TransDamping = 1f;
 			}
 			else
@@ -182,20 +182,20 @@ public class npc_player_flight1 : MonoBehaviour
 			{
 				float dist = Vector3.Distance(Lockon_script.targetEnemy.transform.position, transform.position);
 				if (dist > farLimit)
-					velociy = (object)Vector3.Normalize(Lockon_script.targetEnemy.transform.position - transform.position);
+					velociy = Vector3.Normalize(Lockon_script.targetEnemy.transform.position - transform.position);
 			}
 			if (Love_mode == 1)
 			{
 				if (Equals(RandamPositionflag, 0) && !waitedFlg)
 					StartCoroutine(RandamPositionSelect());
-				velociy = (object)Vector3.Normalize(currentTrans.position - transform.position);
+				velociy = Vector3.Normalize(currentTrans.position - transform.position);
 				float dist2 = Vector3.Distance(currentTrans.position, transform.position);
 				TransDamping = 2f;
 			}
 			transformComponent.rotation = Quaternion.LookRotation(velocity);
-			transformComponent.Rotate((float)0, (float)0, -bank * bankTurn);
-			distance = (object)(speed * Time.deltaTime);
-			if (raycast && RuntimeServices.ToBool((object)RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, (object)(float)0)) && Physics.Raycast(myPosition, velocity, out hit, RuntimeServices.UnboxSingle(distance)))
+			transformComponent.Rotate(0, 0, -bank * bankTurn);
+			distance = speed * Time.deltaTime;
+			if (raycast && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, 0f)) && Physics.Raycast(myPosition, velocity, out hit, RuntimeServices.UnboxSingle(distance)))
 				velocity = Vector3.Reflect(velocity, hit.normal) * bounce;
 			else
 				transformComponent.Translate(velocity * TransDamping * Time.deltaTime, Space.World);
