@@ -171,34 +171,34 @@ public class SelectCaracter_mode : MonoBehaviour
 					Debug.Log("character2=" + CharSelectSmoothFollow.CurrentSelect);
 					if (SelectCaracter_mode.Num == 0)
 					{
-						Rect rect = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-						rect.x = -600F;
-						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect;
-						Rect rect2 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-						rect2.y = 200F;
-						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect2;
+						Rect insetX = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+						insetX.x = -600F;
+						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetX;
+						Rect insetY = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+						insetY.y = 200F;
+						this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetY;
 					}
 					else
 					{
 						if (SelectCaracter_mode.Num == 1)
 						{
-							Rect rect3 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-							rect3.x = -600F;
-							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect3;
-							Rect rect4 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-							rect4.y = 100F;
-							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect4;
+							Rect insetX = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+							insetX.x = -600F;
+							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetX;
+							Rect insetY = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+							insetY.y = 100F;
+							this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetY;
 						}
 						else
 						{
 							if (SelectCaracter_mode.Num == 2)
 							{
-								Rect rect5 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-								rect5.x = -600F;
-								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect5;
-								Rect rect6 = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
-								rect6.y = 0F;
-								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = rect6;
+								Rect insetX = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+								insetX.x = -600F;
+								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetX;
+								Rect insetY = this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset;
+								insetY.y = 0F;
+								this.SelectTargetIcon[CharSelectSmoothFollow.CurrentSelect].pixelInset = insetY;
 							}
 						}
 					}
@@ -224,12 +224,12 @@ public class SelectCaracter_mode : MonoBehaviour
 					Debug.Log("Num=" + SelectCaracter_mode.Num);
 					SelectCaracter_mode.Num--;
 				}
-				Rect rect7 = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
-				rect7.x = 3000F;
-				this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset = rect7;
-				Rect rect8 = this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset;
-				rect8.y = -300F;
-				this.SelectTargetIcon[checked(SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1)].pixelInset = rect8;
+				Rect insetX = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
+				insetX.x = 3000F;
+				this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset = insetX;
+				Rect insetY = this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset;
+				insetY.y = -300F;
+				this.SelectTargetIcon[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num] - 1].pixelInset = insetY;
 				this.selectFlag[SelectCharacter.PlayerNumber[SelectCaracter_mode.Num]] = true;
 			}
 		}
