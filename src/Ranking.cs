@@ -297,7 +297,7 @@ public class Ranking : MonoBehaviour
 
     public virtual void textMeshDisp()
     {
-        int length = UnityScript.Lang.Extensions.get_length(this.TextMeshs);
+        int length = this.TextMeshs.Length;
         for (int index = 0; index < length; index++)
         {
             int rank = index + 1;

@@ -85,11 +85,9 @@ public class SelectCaracter_mode : MonoBehaviour
 		}
 		GUIStyle style = new GUIStyle();
 		style.normal.background = this.backdrop;
-		UnityRuntimeServices.Invoke(typeof(GUI), "Label", (new object[]
-		{
+		GUI.Label(
 			new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 280f, 240f),
-			RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", " ", CharSelectSmoothFollow.CurrentPlayer), " "), this.SelectTargetName[RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", CharSelectSmoothFollow.CurrentPlayer, 1))])
-		}), typeof(MonoBehaviour));
+			" " + CharSelectSmoothFollow.CurrentPlayer + " " + this.SelectTargetName[CharSelectSmoothFollow.CurrentPlayer - 1]);
 		GUI.Label(new Rect((float)(Screen.width / 2 - 500), (float)20, 480f, 240f), this.unitKeyconfig);
 		GUI.Label(new Rect((float)(Screen.width / 2 - 500), (float)(Screen.height - 200), 480f, 320f), this.unitNumbers[this.CurrentSelectNum]);
 		if (this.CurrentSelectNum == 0)
